@@ -198,7 +198,7 @@ namespace Aces_Wild_Proto
             sound.PlayCue(_cue);
         }
 
-        public static void Play3DCue(string _cue, int _emitter, int _listener)
+        public static void Play3DCue(string _cue, int _emitter, int _listener = 0)
         {
             
             PlayCue(_cue);

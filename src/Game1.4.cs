@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -11,8 +10,6 @@ using SpriteSheetRuntime;
 using System.IO;
 using Microsoft.Xna.Framework.Content;
 using System.Xml.Serialization;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 using Microsoft.DirectX.DirectInput;
 using Aces_Wild_Proto.map;
 namespace Aces_Wild_Proto
@@ -469,7 +466,7 @@ namespace Aces_Wild_Proto
 
             StreamWriter sw;
 
-            sw = new StreamWriter(File.Open("Content\\stages.txt", FileMode.Create));
+            sw = new StreamWriter(File.Open("Content/stages.txt", FileMode.Create));
 
 
 
@@ -496,7 +493,7 @@ namespace Aces_Wild_Proto
         static public void WriteAnimations()
         {
 
-            StreamWriter sw = new StreamWriter(File.Open("Content\\Data\\anilength.txt", FileMode.Create));
+            StreamWriter sw = new StreamWriter(File.Open("Content/Data/anilength.txt", FileMode.Create));
 
             for (int i = 0; i < GameObject.animations.Length; i++)
             {
@@ -507,7 +504,7 @@ namespace Aces_Wild_Proto
             sw.Close();
 
             BinaryWriter binaryWriter =
-   new BinaryWriter(File.Open("Content\\Data\\" + animationPath + ".zmx", FileMode.Create));
+   new BinaryWriter(File.Open("Content/Data/" + animationPath + ".zmx", FileMode.Create));
 
             for (int i = 0; i < GameObject.animations.Length; i++)
             {
@@ -727,7 +724,7 @@ namespace Aces_Wild_Proto
         /// </summary>
         static public void ReadManifest(string _folder)
         {
-            string path = "Content\\Data\\" + _folder + "//manifest.txt";
+            string path = "Content/Data/" + _folder + "//manifest.txt";
 
             int intLength = 0;
 
@@ -909,7 +906,7 @@ namespace Aces_Wild_Proto
 
 
 
-                if (!File.Exists("Content\\Data\\" + theMap.folder + "//" + Zones[cycleA].name + "_Scores" + difficulty.ToString() + ".awx") && arena == true)
+                if (!File.Exists("Content/Data/" + theMap.folder + "//" + Zones[cycleA].name + "_Scores" + difficulty.ToString() + ".awx") && arena == true)
                 {
                     WriteScores(0);
                 }
@@ -918,7 +915,7 @@ namespace Aces_Wild_Proto
 
             // Creates an empty score file for the set when none exists yet for this difficulty, so
             // the reads below find a file.
-            if (!File.Exists("Content\\Data\\" + theMap.folder + "//" + theMap.folder + "_Scores" + difficulty.ToString() + ".awx") && arena == false)
+            if (!File.Exists("Content/Data/" + theMap.folder + "//" + theMap.folder + "_Scores" + difficulty.ToString() + ".awx") && arena == false)
             {
                 WriteScores(0);
             }
@@ -976,7 +973,7 @@ namespace Aces_Wild_Proto
                 try
                 {
                     BinaryReader binaryReader2 =
-              new BinaryReader(File.Open("Content\\Data\\" + theMap.folder + "//" + Zones[i].name + "_Scores" + difficulty.ToString() + ".awx",
+              new BinaryReader(File.Open("Content/Data/" + theMap.folder + "//" + Zones[i].name + "_Scores" + difficulty.ToString() + ".awx",
               FileMode.OpenOrCreate));
 
                     for (int j = 0; j < Zone.scoreSize; j++)
@@ -1013,7 +1010,7 @@ namespace Aces_Wild_Proto
                 try
                 {
                     BinaryReader binaryReader2 =
-             new BinaryReader(File.Open("Content\\Data\\" + theMap.folder + "//" + theMap.folder + "_Scores" + difficulty.ToString() + ".awx",
+             new BinaryReader(File.Open("Content/Data/" + theMap.folder + "//" + theMap.folder + "_Scores" + difficulty.ToString() + ".awx",
              FileMode.OpenOrCreate));
 
                     for (int j = 0; j < Zone.scoreSize; j++)
@@ -1122,7 +1119,7 @@ namespace Aces_Wild_Proto
             try
             {
                 BinaryReader binaryReader2 =
-           new BinaryReader(File.Open("Content\\Data\\settings.awx",
+           new BinaryReader(File.Open("Content/Data/settings.awx",
            FileMode.Open,
            FileAccess.Read));
 
@@ -1157,7 +1154,7 @@ namespace Aces_Wild_Proto
         static public void SaveSettings()
         {
             BinaryWriter binaryWriter =
-new BinaryWriter(File.Open("Content\\Data\\settings.awx",
+new BinaryWriter(File.Open("Content/Data/settings.awx",
 FileMode.Create, FileAccess.Write));
 
 
@@ -1180,7 +1177,7 @@ FileMode.Create, FileAccess.Write));
             try
             {
                 BinaryReader binaryReader2 =
-           new BinaryReader(File.Open("Content\\Data\\controls.awx",
+           new BinaryReader(File.Open("Content/Data/controls.awx",
            FileMode.Open,
            FileAccess.Read));
 
@@ -1193,7 +1190,7 @@ FileMode.Create, FileAccess.Write));
                 if (arrayMax != Input.controllerSpots.Length)
                 {
                     binaryReader2.Close();
-                    File.Delete("Content\\Data\\controls.awx");
+                    File.Delete("Content/Data/controls.awx");
                 }
 
                 for (int i = 0; i < Players.Length; i++)
@@ -1240,7 +1237,7 @@ FileMode.Create, FileAccess.Write));
         static public void SaveControls()
         {
             BinaryWriter binaryWriter =
-new BinaryWriter(File.Open("Content\\Data\\controls.awx",
+new BinaryWriter(File.Open("Content/Data/controls.awx",
 FileMode.Create,FileAccess.Write));
 
             binaryWriter.Write(Input.controllerSpots.Length);
@@ -1286,7 +1283,7 @@ FileMode.Create,FileAccess.Write));
             if (arena == true)
             {
                 BinaryWriter binaryWriter =
-new BinaryWriter(File.Open("Content\\Data\\" + theMap.folder + "//" + Zones[i].name + "_Scores" + difficulty.ToString() + ".awx",
+new BinaryWriter(File.Open("Content/Data/" + theMap.folder + "//" + Zones[i].name + "_Scores" + difficulty.ToString() + ".awx",
 FileMode.Create, FileAccess.Write));
 
 
@@ -1307,7 +1304,7 @@ FileMode.Create, FileAccess.Write));
             else
             {
                 BinaryWriter binaryWriter =
-new BinaryWriter(File.Open("Content\\Data\\" + theMap.folder + "//" + theMap.folder + "_Scores" + difficulty.ToString() + ".awx",
+new BinaryWriter(File.Open("Content/Data/" + theMap.folder + "//" + theMap.folder + "_Scores" + difficulty.ToString() + ".awx",
 FileMode.Create, FileAccess.Write));
 
 
@@ -1338,7 +1335,7 @@ FileMode.Create, FileAccess.Write));
             try
             {
                 BinaryReader binaryReader2 =
-                   new BinaryReader(File.Open("Content\\Data\\" + animationPath + ".zmx",
+                   new BinaryReader(File.Open("Content/Data/" + animationPath + ".zmx",
                    FileMode.Open,
                    FileAccess.Read));
 

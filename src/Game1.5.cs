@@ -2,11 +2,9 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using States;
 
 namespace Aces_Wild_Proto
 {
@@ -670,7 +668,7 @@ namespace Aces_Wild_Proto
 
         #region Actor Stuff
         #region Future Sparks / Affects
-        public static void GetAssaultImage(int _index, int _part)
+        public static void GetAssaultImage(int _index, int _part = 0)
         {
             actors[_index].FlashMulti(new Color(255, 0, 0, 200), new Vector4(0, 0, 0, -100), 5, 0);
         }

@@ -462,6 +462,8 @@ namespace Aces_Wild_Proto
             selectArrow = RunLoad("Sprites\\Menu\\stageselectarrow");
             selectArrowFlash = RunLoad("Sprites\\Menu\\stageselectarrowflash");
             gradient = RunLoad("Sprites\\Menu\\gradient");
+            blankTex = Content.Load<Texture2D>("Sprites\\Menu\\blanktex");
+            studioLogo = Content.Load<Texture2D>("Sprites\\Menu\\studiologo");
 
             for (int i = 0; i < spriteBatch.Length; i++)
             { spriteBatch[i] = new SpriteBatch(GraphicsDevice); }
@@ -500,7 +502,6 @@ namespace Aces_Wild_Proto
             backgroundTexture4 = Content.Load<Texture2D>("Sprites\\Maps\\nightback");
 
             blankTitle =  Content.Load<Texture2D>("Sprites\\Menu\\titlescapeblank4");
-            blankTex = Content.Load<Texture2D>("Sprites\\Menu\\blanktex");
             LoadMessage();
             statusBar = Content.Load<Texture2D>("Sprites\\Menu\\newmeter4");
             healthBar = Content.Load<Texture2D>("Sprites\\Menu\\newhealthbar1");
@@ -517,7 +518,6 @@ namespace Aces_Wild_Proto
             titleCursorFlash = Content.Load<Texture2D>("Sprites\\Menu\\titlecursorflash");
             castTitle = Content.Load<Texture2D>("Sprites\\Menu\\casttitle");
             storyBoard2 = Content.Load<Texture2D>("Sprites\\Menu\\story2");
-            studioLogo = Content.Load<Texture2D>("Sprites\\Menu\\studiologo");
 
             for (int i = 0; i < charaArt.Length; i++)
             {

@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -1381,7 +1380,7 @@ namespace Aces_Wild_Proto
                             // through 100 ± 55 with gradientTimer, one cycle about every 63 ticks.
                             if (actors[i].pit && !specialKO && actors[i].actorType != -1)
                             {
-                                spriteBatch[0].Draw(gradient, new Rectangle(actors[i].attackBox.X, actors[i].attackBox.Y - 500, actors[i].attackBox.Width, 456), new Rectangle(1, 1, gradient.Width - 2, gradient.Height - 2), new Color((byte)((float)Math.Sin(gradientTimer * 0.1f) * 55 + 100), 0, 0, (byte)((float)Math.Sin(gradientTimer * 0.1f) * 55 + 100)));
+                                spriteBatch[0].Draw(gradient, new Rectangle(actors[i].attackBox.X, actors[i].attackBox.Y - 500, actors[i].attackBox.Width, 456), new Rectangle(1, 1, gradient.Width - 2, gradient.Height - 2), new Color((int)(byte)((float)Math.Sin(gradientTimer * 0.1f) * 55 + 100), 0, 0, (int)(byte)((float)Math.Sin(gradientTimer * 0.1f) * 55 + 100)));
 
                             }
                             else
@@ -1700,7 +1699,7 @@ namespace Aces_Wild_Proto
                         if (Players[i].active && (Players[i].index != -1 || !hardcore))
                         {
                             spriteBatch[0].Draw(frameBack, new Rectangle(60 + i * playerSpacerX + statusX, 94 + statusY + i * playerSpacerY, frameBack.Width, frameBack.Height), Color.White);
-                            spriteBatch[0].Draw(frameBackFlash, new Rectangle(60 + i * playerSpacerX + statusX, 94 + statusY + i * playerSpacerY, frameBack.Width, frameBack.Height), new Color((byte)Players[i].criticalColor, 49, 49, 255));
+                            spriteBatch[0].Draw(frameBackFlash, new Rectangle(60 + i * playerSpacerX + statusX, 94 + statusY + i * playerSpacerY, frameBack.Width, frameBack.Height), new Color((int)(byte)Players[i].criticalColor, 49, 49, 255));
                             if (Players[i].alive)
                             {
                                 if (!Transition)
@@ -1719,7 +1718,7 @@ namespace Aces_Wild_Proto
                                     Players[i].wildSizer += (((actors[Players[i].index].Wild / 100f) * (wildBar.Width - wildBar.Height + 2)) - Players[i].wildSizer) * 0.12f;
                                 }
                                 spriteBatch[0].Draw(wildSubBar, new Rectangle(187 + i * playerSpacerX + statusX, 116 + statusY + i * playerSpacerY, (int)(Players[i].wildSubSizer) + wildSubBar.Height - 2, wildSubBar.Height), new Rectangle(wildSubBar.Width - (int)(Players[i].wildSubSizer) - wildSubBar.Height + 2, 0, (int)(Players[i].wildSubSizer) + wildSubBar.Height - 2, wildSubBar.Height), Color.White);
-                                spriteBatch[0].Draw(wildBar, new Rectangle(187 + i * playerSpacerX + statusX, 116 + statusY + i * playerSpacerY, (int)(Players[i].wildSizer) + wildBar.Height - 2, wildBar.Height), new Rectangle(wildBar.Width - (int)(Players[i].wildSizer) - wildBar.Height + 2, 0, (int)(Players[i].wildSizer) + wildBar.Height - 2, wildBar.Height), new Color(255, (byte)(Players[i].wildColor), 255, 255));
+                                spriteBatch[0].Draw(wildBar, new Rectangle(187 + i * playerSpacerX + statusX, 116 + statusY + i * playerSpacerY, (int)(Players[i].wildSizer) + wildBar.Height - 2, wildBar.Height), new Rectangle(wildBar.Width - (int)(Players[i].wildSizer) - wildBar.Height + 2, 0, (int)(Players[i].wildSizer) + wildBar.Height - 2, wildBar.Height), new Color(255, (int)(byte)(Players[i].wildColor), 255, 255));
                                 if (actors[Players[i].index].Wild >= Players[i].PanicThreshold)
                                 {
                                     // The panic marker sits PanicThreshold × 2.05 px along the

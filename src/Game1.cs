@@ -4,7 +4,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -115,7 +114,7 @@ namespace Aces_Wild_Proto
         /// </summary>
         static void ReadStageFolders()
         {
-            DirectoryInfo directory = new DirectoryInfo("Content\\Data\\");
+            DirectoryInfo directory = new DirectoryInfo("Content/Data/");
             DirectoryInfo[] subs = directory.GetDirectories();
 
             int i = 0;
@@ -158,7 +157,7 @@ namespace Aces_Wild_Proto
         /// </summary>
         public static void ReadStageFiles()
         {
-            DirectoryInfo directory = new DirectoryInfo("Content\\Data\\" + theMap.folder + "//");
+            DirectoryInfo directory = new DirectoryInfo("Content/Data/" + theMap.folder + "//");
             FileInfo[] Files = directory.GetFiles("*.zmx");
 
             int i = 0;
@@ -556,7 +555,7 @@ namespace Aces_Wild_Proto
         /// takes the enemy path, which never uses the last slot. With no free slot nothing is
         /// spawned.
         /// </summary>
-        public static void GetNewObject(int newType, int subType, Vector2 position, int team, int ownerIndex, int entry, int job, int ai, int _event)
+        public static int GetNewObject(int newType, int subType, Vector2 position, int team, int ownerIndex, int entry = 0, int job = 0, int ai = 0, int _event = -1)
         {
             if (newType == 26)
             {
@@ -569,7 +568,7 @@ namespace Aces_Wild_Proto
                             actors[i].SetMapType(subType, team, newType, position, entry, job, i);
                         }
                         
-                        return;
+                        return i;
                     }
                 }
             }
@@ -598,7 +597,7 @@ namespace Aces_Wild_Proto
                                 Players[ai - 1].character2 = newType;
                             }
                             actors[i].SetPlayerColor();
-                            return;
+                            return i;
                         }
                     }
                 }
@@ -614,11 +613,12 @@ namespace Aces_Wild_Proto
                             {
                                 actors[i].SetHazardBox(theMap.GetArea(_event));
                             }
-                            return;
+                            return i;
                         }
                     }
                 }
             }
+            return -1;
         }
         #endregion
         #region shaders

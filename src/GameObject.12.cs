@@ -238,7 +238,7 @@ public void GetImageType()
                 // clamped to 255, the fade colour is POW*3, and the lifetime is POW frames. POW 20
                 // gives G=120, colour 60 and 20 frames. A POW of 0 or less gives a lifetime of 0
                 // or below, which UpdateAfterImage removes on its first tick.
-                SetAfterImage(owner, new Color(255, (byte)MathHelper.Clamp((80 + Game1.GetActorWildPlusPOW(owner) * 2), 0, 255), 20, 255), new Vector4(0, -15, 5, 0),
+                SetAfterImage(owner, new Color(255, (int)(byte)MathHelper.Clamp((80 + Game1.GetActorWildPlusPOW(owner) * 2), 0, 255), 20, 255), new Vector4(0, -15, 5, 0),
             new Color(1, 1, 1, 1) * MathHelper.Clamp(Game1.GetActorWildPlusPOW(owner) * 3, 0, 255), new Vector4(-15, -15, -15, -15),
             (int)(Game1.GetActorWildPlusPOW(owner) * 1), colorPal, zLayer);
             break;
@@ -258,7 +258,7 @@ public void GetImageType()
             20, colorPal, zLayer);
             break;
        case 8://orange dash          
-                SetAfterImage(owner, new Color(255, (byte)MathHelper.Clamp((80 + Game1.GetActorWildPlusPOW(owner) * 2), 0, 255), 20, 255), new Vector4(0, -15, 5, 0),
+                SetAfterImage(owner, new Color(255, (int)(byte)MathHelper.Clamp((80 + Game1.GetActorWildPlusPOW(owner) * 2), 0, 255), 20, 255), new Vector4(0, -15, 5, 0),
             new Color(1, 1, 1, 1) * MathHelper.Clamp(Game1.GetActorWildPlusPOW(owner) * 3, 0, 255), new Vector4(-15, -15, -15, -15),
             (int)(Game1.GetActorWildPlusPOW(owner) * 1), colorPal, zLayer);
             break;
@@ -298,13 +298,13 @@ public void GetImageType()
             15, colorPal, zLayer);
             break;
        case 16://red overcharge   
-                SetAfterImage(owner, new Color((byte)MathHelper.Clamp((80 + Game1.GetActorWildPlusPOW(owner) * 2), 0, 255), 0, 20, 255), new Vector4(-15, 0, 5, 0),
+                SetAfterImage(owner, new Color((int)(byte)MathHelper.Clamp((80 + Game1.GetActorWildPlusPOW(owner) * 2), 0, 255), 0, 20, 255), new Vector4(-15, 0, 5, 0),
             new Color(1, 1, 1, 1) * MathHelper.Clamp(Game1.GetActorWildPlusPOW(owner) * 3, 0, 255), new Vector4(-15, -15, -15, -15),
             (int)(Game1.GetActorWildPlusPOW(owner) * 1), colorPal, zLayer);
             break;
        case 17://blue overcharge   
                 // Both clamp bounds are 255 here, so green is always 255 whatever the POW.
-                SetAfterImage(owner, new Color(0, (byte)MathHelper.Clamp((80 + Game1.GetActorWildPlusPOW(owner) * 2), 255, 255), 255, 255), new Vector4(0, -15, 0, 0),
+                SetAfterImage(owner, new Color(0, (int)(byte)MathHelper.Clamp((80 + Game1.GetActorWildPlusPOW(owner) * 2), 255, 255), 255, 255), new Vector4(0, -15, 0, 0),
             new Color(1, 1, 1, 1) * MathHelper.Clamp(Game1.GetActorWildPlusPOW(owner) * 3, 0, 255), new Vector4(-15, -15, -15, -15),
             (int)(Game1.GetActorWildPlusPOW(owner) * 1), colorPal, zLayer);
             break;

@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -1481,9 +1480,5 @@ namespace Aces_Wild_Proto
                 this.currentAction = 0;
             }
     }
-        /// <summary>
-        /// Health restored per pickup collected in HealthTrack. It is shared by all instances.
-        /// </summary>
-        public static float healthGain;
     }
 }

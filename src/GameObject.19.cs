@@ -1,5 +1,4 @@
 using System;
-using SpriteSheet_Runtime;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 

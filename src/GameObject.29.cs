@@ -4,14 +4,8 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 using Microsoft.DirectX.DirectInput;
-using Microsoft.Xna.Framework.Xact;
-using Velmedex_Content;
-using ScrollingText;
 using SpriteSheetRuntime;
 
 namespace Aces_Wild_Proto

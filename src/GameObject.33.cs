@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Aces_Wild_Proto.Character;
@@ -52,6 +51,9 @@ namespace Aces_Wild_Proto
         public static int difficultyHitStunMod = 0;
         public static float difficultySpeedMod = 1f;
         public static int guardCrushLength = 32;
+        /// <summary>
+        /// Health restored per pickup collected in HealthTrack. It is shared by all instances.
+        /// </summary>
         public static float healthGain = 25f;
         #endregion
 

@@ -618,7 +618,7 @@ namespace Aces_Wild_Proto
                 }
                 // POW times 0.5 is cast to a byte for the green channel. Above 510 it wraps around
                 // instead of capping.
-                FlashMulti(new Color(255, (byte)(POW * .5f), 0, 255), new Vector4(0, 0, 0, -100), 5, 0);
+                FlashMulti(new Color(255, (int)(byte)(POW * .5f), 0, 255), new Vector4(0, 0, 0, -100), 5, 0);
                 // Pulling back both frame counters freezes the attack and its animation on this
                 // frame for as long as charging continues.
                 curActionFrame--;
@@ -665,7 +665,7 @@ namespace Aces_Wild_Proto
                 {
                     ChargeVelocity();
                 }
-                FlashMulti(new Color(255, (byte)(POW * .5f), 0, 255), new Vector4(0, 0, 0, -100), 5, 0);
+                FlashMulti(new Color(255, (int)(byte)(POW * .5f), 0, 255), new Vector4(0, 0, 0, -100), 5, 0);
                 curActionFrame--;
                 currentFrame--;
                 ignoreFriction = false;
@@ -713,7 +713,7 @@ namespace Aces_Wild_Proto
                 }
                 // Moving faster while charging adds 5% of speed to POW each frame.
                 POW += velocity.Length() * .05f;
-                FlashMulti(new Color(255, (byte)(POW * .5f), 0, 255), new Vector4(0, 0, 0, -100), 5, 0);
+                FlashMulti(new Color(255, (int)(byte)(POW * .5f), 0, 255), new Vector4(0, 0, 0, -100), 5, 0);
                 curActionFrame--;
                 currentFrame--;
                 ignoreFriction = false;

@@ -683,11 +683,11 @@ namespace Aces_Wild_Proto
                     {
                         string loadThis = string.Concat(new object[]
                         {
-                            "Characters\\",
+                            "Characters/",
                                 i,
-                                "\\pal",
+                                "/pal",
                                 j,
-                                "\\",
+                                "/",
                                 k
                         });
                         // The check uses a relative path, so it depends on the working directory

@@ -9,6 +9,10 @@ namespace Aces_Wild_Proto
         public static int maxIndex = 69;
 
 
+        /// <summary>
+        /// Shared by every spark and added to each title letter flash position every frame, so
+        /// changing it moves all active flashes together.
+        /// </summary>
         public static Vector2 flashFixer = new Vector2(-431,-249);
 
         public void GuardShard()

@@ -11,42 +11,6 @@ namespace Aces_Wild_Proto
 {
     partial class HitSparks
     {
-        /// <summary>
-        /// Each instance is one pooled effect; currentFrame counts its age and each effect method
-        /// is run once per frame to update it, then calls Reset once its time is up. Colour and
-        /// opacity are bytes, so keep every fade inside 0..255 over the effect's life.
-        /// </summary>
-        public int subTexture;
-        public int counter;
-        public int index;
-        public int ownerIndex; //which actor index this is following
-        public float Zvelocity;
-        public Vector2 velocity;
-        public bool addBlend;
-        public Vector2 origin;
-        public Vector2 scale;
-        /// <summary>
-        /// Shared by every spark. TitleLogo writes it each frame and the title letter flashes read
-        /// it, so the flashes follow the logo only while a TitleLogo spark is updating.
-        /// </summary>
-        public static Vector2 offset;
-        public byte red;
-        public byte green;
-        public byte blue;
-        public byte opacity;
-        public int currentFrame;
-        public float rotation;
-        public Vector2 position;
-        public bool facingLeft;
-        public int sheetIndex;
-        public int texture;
-        public bool fixBlend;
-        /// <summary>
-        /// Shared by every spark and added to each title letter flash position every frame, so
-        /// changing it moves all active flashes together.
-        /// </summary>
-        public static Vector2 flashFixer;
-
         public void ChargeSpark1()
         {
             addBlend = true;

@@ -10,10 +10,15 @@ namespace Aces_Wild_Proto
 {
     partial class HitSparks
     {
+        /// <summary>
+        /// Each instance is one pooled effect; currentFrame counts its age and each effect method
+        /// is run once per frame to update it, then calls Reset once its time is up. Colour and
+        /// opacity are bytes, so keep every fade inside 0..255 over the effect's life.
+        /// </summary>
         public int subTexture;
         public int counter;
         public int index;
-        public int ownerIndex;
+        public int ownerIndex; //which actor index this is following
         public float radius;
         public float speed;
         public float Zvelocity;
@@ -22,6 +27,10 @@ namespace Aces_Wild_Proto
         public bool addBlend;
         public Vector2 origin;
         public Vector2 scale;
+        /// <summary>
+        /// Shared by every spark. TitleLogo writes it each frame and the title letter flashes read
+        /// it, so the flashes follow the logo only while a TitleLogo spark is updating.
+        /// </summary>
         public static Vector2 offset;
         public Color color;
         public byte red;

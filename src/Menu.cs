@@ -672,7 +672,7 @@ namespace Aces_Wild_Proto
                     }
                     else
                     {
-                        this.Elements[i][j].rectTargetColor = new Color(0, 255, 255, (byte)(80 * amount / Game1.characterSelectSize));
+                        this.Elements[i][j].rectTargetColor = new Color(0, 255, 255, (int)(byte)(80 * amount / Game1.characterSelectSize));
                     }
                 }
             }

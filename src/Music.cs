@@ -17,7 +17,7 @@ namespace Aces_Wild_Proto
 
         public static void Initialize()
         {
-            wave = new WaveBank(Audio.GetEngine(), "Content/sfx/musicwav.xwb", 0, 16);
+            wave = new WaveBank(Audio.GetEngine(), "Content/sfx/musicwav.xwb");
             sound = new SoundBank(Audio.GetEngine(), "Content/sfx/musicsound.xsb");
         }
 
@@ -29,10 +29,13 @@ namespace Aces_Wild_Proto
             {
                 musicStr = musicCueName;
 
-                // The previous cue is disposed before it is replaced, so only one cue is ever
-                // held.
+                // The previous cue is stopped and disposed before it is replaced, so only one cue
+                // is ever held.
                 if (musicCue != null)
+                {
+                    musicCue.Stop(AudioStopOptions.Immediate);
                     musicCue.Dispose();
+                }
 
                 musicCue = sound.GetCue(musicStr);
                 musicCue.Play();

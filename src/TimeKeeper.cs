@@ -4,6 +4,7 @@ namespace Aces_Wild_Proto
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Input;
     using Microsoft.DirectX.DirectInput;
+    using JoystickState = Microsoft.DirectX.DirectInput.JoystickState;
     #endregion
 
     /// <summary>

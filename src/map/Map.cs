@@ -1016,7 +1016,7 @@ namespace Aces_Wild_Proto.map
             // The prefab file is read in a fixed order of 256 records, each with 128 segment
             // slots. An Int32 of -1 marks an absent prefab or segment. Any change to the writer's
             // layout shifts every later read.
-            System.IO.BinaryReader read = new System.IO.BinaryReader(System.IO.File.Open("Content\\Data\\" + "prefabs.awx", System.IO.FileMode.Open, System.IO.FileAccess.Read));
+            System.IO.BinaryReader read = new System.IO.BinaryReader(System.IO.File.Open("Content/Data/" + "prefabs.awx", System.IO.FileMode.Open, System.IO.FileAccess.Read));
             for (int i = 0; i < preFabSize; i++)
             {
                 int multi = read.ReadInt32();
@@ -1109,7 +1109,7 @@ namespace Aces_Wild_Proto.map
                 // The map file is read in this order: 32 area records, then 4 layers of 128
                 // segments, then the start position, the stage and the music byte. The order must
                 // match the writer exactly.
-                System.IO.BinaryReader read = new System.IO.BinaryReader(System.IO.File.Open("Content\\Data\\" + folder + "//" + path + ".zmx", System.IO.FileMode.Open, System.IO.FileAccess.Read));
+                System.IO.BinaryReader read = new System.IO.BinaryReader(System.IO.File.Open("Content/Data/" + folder + "//" + path + ".zmx", System.IO.FileMode.Open, System.IO.FileAccess.Read));
 
 
                 for (int j = 0; j < areas.Length; j++)
