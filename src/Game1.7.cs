@@ -464,6 +464,8 @@ namespace Aces_Wild_Proto
             gradient = RunLoad("Sprites\\Menu\\gradient");
             blankTex = Content.Load<Texture2D>("Sprites\\Menu\\blanktex");
             studioLogo = Content.Load<Texture2D>("Sprites\\Menu\\studiologo");
+            icons = Content.Load<Texture2D>("Sprites\\Menu\\editoricons");
+            GameObject.InitializeAnimations();
 
             for (int i = 0; i < spriteBatch.Length; i++)
             { spriteBatch[i] = new SpriteBatch(GraphicsDevice); }
@@ -474,7 +476,6 @@ namespace Aces_Wild_Proto
 
             //Textures.
             LoadMessage();
-            GameObject.InitializeAnimations();
             LoadMessage();
             // Single textures load only in mode -1. Sprite sheets always load.
             if (gameMode == -1)
@@ -513,7 +514,6 @@ namespace Aces_Wild_Proto
             wildSubBar = Content.Load<Texture2D>("Sprites\\Menu\\newwildsubbar1");
             wildThreshold = Content.Load<Texture2D>("Sprites\\Menu\\threshold");
             LoadMessage();
-            icons = Content.Load<Texture2D>("Sprites\\Menu\\editoricons");
             titleCursor = Content.Load<Texture2D>("Sprites\\Menu\\titlecursor3");
             titleCursorFlash = Content.Load<Texture2D>("Sprites\\Menu\\titlecursorflash");
             castTitle = Content.Load<Texture2D>("Sprites\\Menu\\casttitle");

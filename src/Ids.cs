@@ -84,16 +84,16 @@ namespace Aces_Wild_Proto
         Elec = 98,
         Nina = 99,
         Hm = 25, // dog: subtype 4 up has its own art
-        Lapis = 28, // subtypes 0 and 1 = SlamBoss's
+        Lapis = 28, // reverses in subtypes 0 and 1, SlamBoss's two
         Fei = 100,
         Echidna = 101,
-        Cecil = 90,
+        Cecil = 102,
         Knife = 49, // the only reverser whose GetAttack uses jobStep
         King = 55, // "rexquip"
-        Mud = 102,
-        Elise = 103,
-        Lillian = 104,
-        Sine = 105
+        Mud = 103,
+        Elise = 104,
+        Lillian = 105,
+        Sine = 106
     }
 
     static class ObjectTypes
@@ -102,7 +102,7 @@ namespace Aces_Wild_Proto
         public const int PLAYER_SAM = 1;
         public const int PLAYER_GENE = 2;
         public const int BLINK_PLAYER = 53; // raw twin GetNewObject(53, 0, ..., 255, 14, 5, ...)
-        public const int AI_SHRIKETAIL = 115; // free
+        public const int AI_SHRIKETAIL = 116; // free
     }
 
     enum Character_Type
@@ -286,7 +286,7 @@ namespace Aces_Wild_Proto
     {
         LapisMidReversal = 158, // IronReverse
         KnifeMidReversal = 240, // JoanDash
-        CecilMidReversal = 336 // ValkStab
+        CecilMidReversal = 355 // free
     }
 
     partial class GameObject
@@ -343,8 +343,8 @@ namespace Aces_Wild_Proto
         GenlockReversalDefault = 155, // GeneReversalHorizon
         GenlockReversalMach = 156, // GeneReversalChop
         KingReversalVanish = 177, // RexReversalBomb
-        CecilBeyondReversal = 209, // ValkReversal
-        HmBoss2 = 211 // free
+        HmBoss2 = 211, // free
+        CecilBeyondReversal = 215 // free
     }
 
     static class Jobs
@@ -567,20 +567,20 @@ namespace Aces_Wild_Proto
             DART = 14,
             DARTNINJA = 15,
             REX = 55,
-            BUS = 106, // free from here
-            BUSTLE = 107,
-            CYBO = 108,
-            HEARNBOURGGHOST = 109,
-            LUCKYSTAR = 110,
-            PAQUETREASURE = 111,
-            STEPAWAY = 112
+            BUS = 107, // free from here
+            BUSTLE = 108,
+            CYBO = 109,
+            HEARNBOURGGHOST = 110,
+            LUCKYSTAR = 111,
+            PAQUETREASURE = 112,
+            STEPAWAY = 113
         }
 
         public enum PROJECTILE
         {
             CYBO = 41,
-            BIGTROUBLE = 113, // free
-            PAQUET = 114 // free
+            BIGTROUBLE = 114, // free
+            PAQUET = 115 // free
         }
 
         // Type 1 subtypes, by voice set.

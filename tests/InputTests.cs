@@ -22,11 +22,12 @@ public class InputTests
         Player player = GameFixture.Player(0);
         Assert.Equal(6, player.controller);
 
-        // A new press with the left stick fully right reaches the player as Rapid, sideways.
+        // A new press with the left stick fully right reaches the player as Rapid, sideways,
+        // through the game's own per-frame input pass.
         GameFixture.SDL_JoystickSetVirtualButton(f.Pad, 3, 1);
         GameFixture.SDL_JoystickSetVirtualAxis(f.Pad, 0, short.MaxValue);
         GameFixture.SDL_JoystickUpdate();
-        f.Frames(1);
+        f.Game.UpdateInput();
         Assert.Equal(new Vector2(Input.Rapid, 6), player.input.input);
         Assert.Equal(1f, player.input.leftStick.X, 3);
         GameFixture.SDL_JoystickSetVirtualButton(f.Pad, 3, 0);
