@@ -4,6 +4,11 @@
 // uncompressed DesktopGL .xnb for SpriteSheetRuntime.SpriteSheetReader: a plain grey square texture and
 // 257 rectangles all covering it. Character sheet N also names Characters\N\pal{p}\{s}.png for every
 // palette p the code sets and every sprite s 0..255, as index s + 1: after-images read index - 1.
+// It also writes, as a plain grey Texture2D .xnb of the character sheets' size, the part texture
+// Characters\{c}\pal0\{s} that the animation editor (gameMode -1) loads for every chara c and sprite s
+// a part names in the shipped Content\Data\animationData.zmx, read from the working directory (the
+// game project's folder when the build runs this).
+using System.Collections.Generic;
 using System.IO;
 
 namespace SpriteSheetWriter
@@ -23,6 +28,38 @@ namespace SpriteSheetWriter
             }
             WriteSheet(Path.Combine(args[0], "Sprites", "Hitsparks", "sparksheet.xnb"), 24, -1);
             WriteSheet(Path.Combine(args[0], "Sprites", "Menu", "menusheet.xnb"), 32, -1);
+
+            // The layout ReadAnimations reads: 512 animations of up to 128 frames, a frame index of -1
+            // ending one; up to 6 parts, an index of -1 ending them; then 2 hitboxes of 21 bytes.
+            HashSet<string> parts = new HashSet<string>();
+            using (BinaryReader r = new BinaryReader(File.OpenRead(Path.Combine("Content", "Data", "animationData.zmx"))))
+            {
+                for (int i = 0; i < 512; i++)
+                {
+                    for (int j = 0; j < 128 && r.ReadInt32() != -1; j++)
+                    {
+                        for (int k = 0; k < 6 && r.ReadInt32() != -1; k++)
+                        {
+                            int chara = r.ReadInt32();
+                            r.ReadBytes(25);
+                            parts.Add(Path.Combine(args[0], "Characters", chara.ToString(), "pal0", r.ReadInt32() + ".xnb"));
+                        }
+                        r.ReadBytes(42);
+                    }
+                }
+            }
+            // One type reader, no shared resources; the texture uses reader 1.
+            BinaryWriter w = new BinaryWriter(new MemoryStream());
+            w.Write7BitEncodedInt(1);
+            w.Write("Microsoft.Xna.Framework.Content.Texture2DReader");
+            w.Write(0);
+            w.Write7BitEncodedInt(0);
+            w.Write7BitEncodedInt(1);
+            WriteTexture(w, 48);
+            foreach (string path in parts)
+            {
+                WriteFile(path, w);
+            }
         }
 
         static void WriteSheet(string path, int size, int chara)
@@ -38,16 +75,7 @@ namespace SpriteSheetWriter
             w.Write7BitEncodedInt(0);
             w.Write7BitEncodedInt(1);
             w.Write7BitEncodedInt(2);
-            // SurfaceFormat.Color, width, height, one level of RGBA bytes.
-            w.Write(0);
-            w.Write(size);
-            w.Write(size);
-            w.Write(1);
-            w.Write(size * size * 4);
-            for (int i = 0; i < size * size; i++)
-            {
-                w.Write(0xFF808080u);
-            }
+            WriteTexture(w, size);
             w.Write(257);
             for (int i = 0; i < 257; i++)
             {
@@ -65,8 +93,27 @@ namespace SpriteSheetWriter
                     w.Write(s + 1);
                 }
             }
-            w.Flush();
+            WriteFile(path, w);
+        }
 
+        static void WriteTexture(BinaryWriter w, int size)
+        {
+            // SurfaceFormat.Color, width, height, one level of RGBA bytes.
+            w.Write(0);
+            w.Write(size);
+            w.Write(size);
+            w.Write(1);
+            w.Write(size * size * 4);
+            for (int i = 0; i < size * size; i++)
+            {
+                w.Write(0xFF808080u);
+            }
+        }
+
+        static void WriteFile(string path, BinaryWriter w)
+        {
+            w.Flush();
+            MemoryStream body = (MemoryStream)w.BaseStream;
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             using (BinaryWriter file = new BinaryWriter(File.Create(path)))
             {
