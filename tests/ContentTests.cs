@@ -59,17 +59,14 @@ public class ContentTests
         Assert.True(Math.Abs(expected.R - actual.R) <= 1 && Math.Abs(expected.G - actual.G) <= 1 && Math.Abs(expected.B - actual.B) <= 1, expected + " != " + actual);
     }
 
+    // The Options volumes reaching the engine are tested through the menu (MenuTests).
     [Fact]
-    public void CuesPlayAndAVolumeStepReachesTheEngine()
+    public void MusicAndEffectCuesPlay()
     {
         Music.Play("menu");
         Audio.PlayCue("cursor1");
         Cue music = (Cue)typeof(Music).GetField("musicCue", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         Assert.True(music.IsPlaying);
-        Audio.DefaultSFX();
-        Audio.SetVolume(true, false);
-        Assert.Equal(Audio.SFXDef - Audio.volTick, Audio.GetEngine().GetGlobalVariable("SFXVolume"));
-        Audio.DefaultSFX();
         Music.Clear();
     }
 }
