@@ -67,6 +67,9 @@ public class ContentTests
         Audio.PlayCue("cursor1");
         Cue music = (Cue)typeof(Music).GetField("musicCue", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         Assert.True(music.IsPlaying);
+        // Only one music cue plays: the one it replaces stops.
+        Music.Play("levelclear");
+        Assert.False(music.IsPlaying);
         Music.Clear();
     }
 }
