@@ -1559,12 +1559,13 @@ namespace Aces_Wild_Proto
                 this.indexY = 0;
             }
 
-            // Player 1 starts on palette 1, so the two players' default colours differ. This
-            // repeats the same assignment made in SetCharacterSelect, because the index reset just
-            // above would otherwise undo it.
+            // Player 1 starts on palette 1, or one further when player 0 already holds it, so the
+            // two players' default colours differ. This repeats the same assignment made in
+            // SetCharacterSelect, because the index reset just above would otherwise undo it.
             if (type == CHARACTER_SELECT && this.playerIndex == 1)
             {
                 this.indexY = 1;
+                this.UpdateIndexesChara(DOWN);
             }
         }
 
