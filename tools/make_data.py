@@ -42,17 +42,17 @@ def prefabs():
 # Animation ids are the ones the actions of the three fighters (actorType 0 Ace, 1 ninja, 2 Gene)
 # and the projectiles they throw set; 63 (the one every actor starts on) is blank. Every other id
 # gets one frame with a body box, a reach box and a plain part, so a move not listed still works.
-FIGHTERS = [  # (charaIndex, tint, idle/run loops, airborne, dash/dodge, attacks)
-    (0, (255, 140, 110), [3, 21, 9], [157, 158], [16, 20],
+FIGHTERS = [  # (charaIndex, tint, idle/run loops, airborne, dash/dodge, hit, attacks); 4xx: Ids.cs
+    (0, (255, 140, 110), [3, 21, 9], [157, 158], [16, 20], [],
      [1, 2, 4, 5, 7, 8, 10, 11, 12, 13, 15, 17, 18, 19, 24, 25, 27, 28, 29, 30, 31, 32, 35, 36, 87,
-      225, 226]),
-    (1, (130, 150, 255), [115, 118, 418], [185, 186, 416, 417], [117, 134],
-     [119, 120, 122, 125, 126, 127, 128, 129, 130, 131, 147, 420]),
-    (2, (130, 235, 140), [64, 67, 415], [177, 178, 386], [68, 71],
-     [69, 70, 73, 74, 75, 76, 77, 78, 79, 80, 81, 82, 83, 84, 86, 390, 405, 406]),
+      225, 226, 465, 466, 467, 468, 469]),
+    (1, (130, 150, 255), [115, 118, 418], [185, 186, 416, 417], [117, 134], [435, 436],
+     [119, 120, 122, 125, 126, 127, 128, 129, 130, 131, 147, 420, 474, 475]),
+    (2, (130, 235, 140), [64, 67, 415], [177, 178, 386], [68, 71], [437, 438],
+     [69, 70, 73, 74, 75, 76, 77, 78, 79, 80, 81, 82, 83, 84, 86, 390, 405, 406, 470, 471, 472]),
 ]
 OBJECTS = [203, 204, 205, 208, 209, 210, 211, 219, 255, 282, 283, 284, 355, 357, 364, 410]
-LONG = [19, 25, 119, 147]  # actions that jump or step currentFrame past 40
+LONG = [19, 25, 119, 147, 470, 474]  # actions that jump or step currentFrame past 40
 BODY, NO_BOX, REACH = (-24, -64, 48, 128), (0, 0, 0, 0), (-90, -50, 76, 70)
 
 
@@ -76,13 +76,15 @@ def animation(kind, chara, tint, length):
             parts = [part(0, chara, tint, 3, 0, -4, 0, 1.2, 2.4)]
         elif kind == 'dash':
             parts = [part(0, chara, tint, 6, 0, 0, -0.3, 1, 2.6)]
+        elif kind == 'hit':
+            parts = [part(0, chara, tint, 7, 0, 0, 0.4, 1, 2.6)]
         elif kind == 'attack':
             parts = [part(0, chara, tint, 4, 0, 0, lean / 2, 1, 2.6),
                      part(1, chara, tint, 5, -56, -16, 0, 1.6, 0.6)]
         elif kind == 'object':
-            parts = [part(0, 3, tint, 1, 0, 0, 0, 0.5, 0.5)]
+            parts = [part(0, chara, tint, 1, 0, 0, 0, 0.5, 0.5)]
         elif kind == 'other':
-            parts = [part(0, 3, tint, 1, 0, 0, 0, 1, 2.6)]
+            parts = [part(0, chara, tint, 1, 0, 0, 0, 1, 2.6)]
         else:
             parts = []
         small = kind in ('object', 'blank')
@@ -95,8 +97,8 @@ def animations():
     kinds = {63: ('blank', 0, (255, 255, 255), 1)}
     for i in OBJECTS:
         kinds[i] = ('object', 3, (255, 230, 90), 16)
-    for chara, tint, loops, air, dash, attacks in FIGHTERS:
-        for kind, ids in (('loop', loops), ('air', air), ('dash', dash), ('attack', attacks)):
+    for chara, tint, loops, air, dash, hit, attacks in FIGHTERS:
+        for kind, ids in (('loop', loops), ('air', air), ('dash', dash), ('hit', hit), ('attack', attacks)):
             for i in ids:
                 kinds[i] = (kind, chara, tint, 64 if i in LONG else 40)
     return b''.join(animation(*kinds.get(i, ('other', 3, (200, 200, 200), 1))) for i in range(512))
@@ -140,10 +142,10 @@ def exit_when_touched(areas, width, target, gate):
 
 def story():
     training = room(2400, ['spawn 1 15 0 1400 -200'])
-    training[2] = area(2250, -900, 150, 964, 1, ['trigger 4 1'] * 2)
+    training[2] = area(2250, -900, 150, 964, 1, ['trigger 4 1'] * 2)  # walking off the right end
     training[3] = area(0, -900, 2400, 964, 0, ['resetevent 2', 'goto 0'])
-    training[4] = area(0, -900, 2400, 964, 0, ['iftrigger 4 1', 'endstage', 'setwait 300', 'wait',
-                                                'exit streets1 0 0'])
+    training[4] = area(0, -900, 2400, 964, 0, ['iftrigger 4 1', 'clearenemies', 'textbox', 'endtext',
+                                                'endstage', 'setwait 300', 'wait', 'exit streets1 0 0'])
     streets1 = exit_when_touched(room(3600, [
         'textbox', 'Ninjas have taken the streets.', 'Beat them, then head east.', 'endtext',
         'setwait 90', 'wait', 'spawn 1 3 0 900 -300', 'spawn 1 3 0 1200 -300', 'enemyloop',
@@ -153,12 +155,12 @@ def story():
         'spawn 1 3 0 2300 -300', 'enemyloop', 'textbox', 'All clear. Head east!', 'endtext',
         'trigger 5 1'])
     streets2 = room(3000, ['setwait 60', 'wait', 'spawn 1 0 0 1300 -300', 'spawn 1 3 0 1600 -300',
-                           'spawn 1 3 0 1900 -300', 'enemyloop', 'textbox', 'Zone clear!', 'endtext',
-                           'endstage', 'setwait 300', 'wait', 'exit showdown 0 0'])
+                           'spawn 1 3 0 1900 -300', 'enemyloop', 'endstage', 'setwait 300', 'wait',
+                           'exit showdown 0 0'])
     streets2[1] = area(100, -900, 200, 964, 1, [])
     showdown = room(2400, ['textbox', 'Gene blocks the way!', 'endtext', 'setwait 60', 'wait',
-                           'spawn 2 1 0 1700 -300', 'bossloop', 'koenemies', 'textbox', 'You win!',
-                           'endtext', 'endstage', 'setwait 360', 'wait', 'endgame'])
+                           'spawn 2 1 0 1700 -300', 'bossloop', 'koenemies', 'textbox', 'endtext',
+                           'endstage', 'setwait 360', 'wait', 'endgame'])
     save('Story/manifest.txt', b'#Training\ntraining\n#Streets\nstreets1\nstreets2\n#Showdown\n.showdown\n')
     save('Story/training.zmx', stage_map(training, 2400, [(900, -220)], (200, -100), 0, 3))
     save('Story/streets1.zmx', stage_map(streets1, 3600, [(1000, -240), (2600, -240)], (200, -100), 1, 1))
