@@ -147,7 +147,8 @@ namespace Aces_Wild_Proto
 
         public static String GetStageFile(int _index)
         {
-            return StageFiles[_index];
+            // Arena rounds go on past the last file, so they cycle through the set's maps.
+            return StageFiles[_index % StageFiles.Length];
         }
 
         /// <summary>

@@ -1948,13 +1948,13 @@ namespace Aces_Wild_Proto.map
                                 break;
                 
                         }
+                        // Every command that does not return moves its area one script line forward
+                        // here. So a command that lowers scriptFrame by one (wait, enemyloop,
+                        // bossloop, iftrigger, scroll) runs again next frame. A command that raises it
+                        // by one skips the following line. Removing or moving this line changes the
+                        // meaning of every such command.
+                        areas[i].scriptFrame++;
                     }
-                    // Every command that does not return moves its area one script line forward
-                    // here. So a command that lowers scriptFrame by one (wait, enemyloop,
-                    // bossloop, iftrigger, scroll) runs again next frame. A command that raises it
-                    // by one skips the following line. Removing or moving this line changes the
-                    // meaning of every such command.
-                    areas[i].scriptFrame++;
                 }
             }
         }
