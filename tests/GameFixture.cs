@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Aces_Wild_Proto;
@@ -24,7 +25,7 @@ public class GameFixture
     [DllImport(Sdl)] public static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
     [DllImport(Sdl)] public static extern void SDL_JoystickUpdate();
 
-    static readonly List<Keys> keys = (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+    internal static readonly List<Keys> keys = (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
     public readonly Game1 Game;
     public readonly IntPtr Pad;
 
@@ -54,6 +55,67 @@ public class GameFixture
         { Game.RunOneFrame(); }
     }
 
+    /// <summary>A field of owner, or a static one of Game1 where owner is null, whatever its access.</summary>
+    internal static object Field(object owner, string name)
+    {
+        return (owner == null ? typeof(Game1) : owner.GetType()).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance).GetValue(owner);
+    }
+
+    internal static GameObject Actor(int player)
+    {
+        return ((List<GameObject>)Field(null, "actors"))[Player(player).index];
+    }
+
+    internal static string MapPath()
+    {
+        return (string)Field(Field(null, "theMap"), "path");
+    }
+
+    /// <summary>Runs frames, holding the key if one is given, until done or max frames; asserts done.</summary>
+    public void Until(Func<bool> done, int max, Keys? held = null)
+    {
+        if (held != null) { keys.Add(held.Value); }
+        try
+        {
+            for (int i = 0; i < max && !done(); i++)
+            { Frames(1); }
+        }
+        finally { keys.Remove(held ?? Keys.None); }
+        Assert.True(done());
+    }
+
+    public void Hold(Keys key, int frames)
+    {
+        keys.Add(key);
+        Frames(frames);
+        keys.Remove(key);
+    }
+
+    /// <summary>From the opening, player 1 joins on keyboard half 0, opens Mode Select and picks the set.</summary>
+    public void ToStageSelect(string set)
+    {
+        Reset();
+        Press(Keys.J);
+        Press(Keys.J, 10);
+        Menu menu = Player(0).currentMenu;
+        for (int i = 0; i < 4 && menu.Elements[0][menu.indexY].name != set; i++)
+        { Press(Keys.S); }
+        Press(Keys.J, 10);
+    }
+
+    /// <summary>Then the zone and area in Stage Select and the first character, and waits for the stage.</summary>
+    public void StartStage(string set, int zone, int area)
+    {
+        ToStageSelect(set);
+        for (int i = 0; i < zone; i++)
+        { Press(Keys.D); }
+        for (int i = 0; i < area; i++)
+        { Press(Keys.S); }
+        Press(Keys.J);
+        Press(Keys.J);
+        Until(() => Game1.gameMode == 1, 300);
+    }
+
     /// <summary>Holds the key for one frame and releases it the next.</summary>
     public void Press(Keys key, int after = 1)
     {
@@ -66,3 +128,28 @@ public class GameFixture
 
 [CollectionDefinition("Game")]
 public class GameCollection : ICollectionFixture<GameFixture> { }
+
+/// <summary>
+/// A test on the shared game that may write the .awx files under Content/Data (scores, settings,
+/// controls): they and the difficulty are put back, and the game reset, when it ends.
+/// </summary>
+[Collection("Game")]
+public abstract class GameTest : IDisposable
+{
+    protected readonly GameFixture f;
+    readonly Dictionary<string, byte[]> files = Directory.GetFiles("Content/Data", "*.awx", SearchOption.AllDirectories).ToDictionary(p => p, File.ReadAllBytes);
+    protected readonly int difficulty = Game1.difficulty;
+
+    protected GameTest(GameFixture fixture) { f = fixture; }
+
+    public void Dispose()
+    {
+        f.Reset();
+        foreach (string p in Directory.GetFiles("Content/Data", "*.awx", SearchOption.AllDirectories).Where(p => !files.ContainsKey(p)))
+        { File.Delete(p); }
+        foreach (var file in files)
+        { File.WriteAllBytes(file.Key, file.Value); }
+        Game1.difficulty = difficulty;
+        Game1.UpdateDifficulty();
+    }
+}

@@ -37,7 +37,7 @@ public class MenuTests
     {
         f.Reset();
         f.Frames(2);
-        Title title = (Title)typeof(Game1).GetField("titleScreen", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        Title title = (Title)GameFixture.Field(null, "titleScreen");
         Assert.Equal(0, title.stage);
 
         f.Press(Keys.J);

@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using Aces_Wild_Proto;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -9,86 +7,47 @@ using Xunit;
 /// Stage select, character select and drop-in co-op, driven by keys: player 1 on keyboard half 0,
 /// player 2 on half 1, through the Story set.
 /// </summary>
-[Collection("Game")]
-public class SelectTests
+public class SelectTests : GameTest
 {
-    readonly GameFixture f;
-    public SelectTests(GameFixture fixture) { f = fixture; }
-
-    static object Field(object owner, string name)
-    {
-        return (owner == null ? typeof(Game1) : owner.GetType()).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance).GetValue(owner);
-    }
-
-    static GameObject Actor(int player)
-    {
-        return ((List<GameObject>)Field(null, "actors"))[GameFixture.Player(player).index];
-    }
-
-    static string PreviewPath()
-    {
-        return (string)Field(Field(null, "theMap"), "path");
-    }
-
-    /// <summary>Player 1 joins, opens Mode Select and picks the Story row.</summary>
-    void ToStageSelect()
-    {
-        f.Reset();
-        f.Press(Keys.J);
-        f.Press(Keys.J, 10);
-        Menu menu = GameFixture.Player(0).currentMenu;
-        while (menu.Elements[0][menu.indexY].name != "Story")
-        { f.Press(Keys.S); }
-        f.Press(Keys.J, 10);
-    }
+    public SelectTests(GameFixture fixture) : base(fixture) { }
 
     void Start()
     {
         f.Press(Keys.J);
         Assert.Equal(Menu.START_GAME, Menu.type);
-        for (int i = 0; i < 300 && Game1.gameMode == 0; i++)
-        { f.Frames(1); }
-        Assert.Equal(1, Game1.gameMode);
+        f.Until(() => Game1.gameMode == 1, 300);
     }
 
     [Fact]
     public void StageSelectPreviewsZonesAndAreasWithTheScoresOfTheDifficulty()
     {
         string file = "Content/Data/Story/Story_Scores" + Game1.difficulty + ".awx";
-        byte[] kept = File.Exists(file) ? File.ReadAllBytes(file) : null;
         using (BinaryWriter w = new BinaryWriter(File.Create(file)))
         {
             for (int i = 0; i < Zone.scoreSize; i++)
             { w.Write(2); w.Write(4321 - i); w.Write(7); w.Write(1); w.Write(2); w.Write(5); w.Write("0 : 3 : 10.000"); w.Write(Game1.difficulty); }
         }
-        try
-        {
-            ToStageSelect();
-            Assert.Equal(Menu.STAGE_SELECT, Menu.type);
-            Assert.Equal("training", PreviewPath());
-            ScoreElement top = ((Zone[])Field(null, "Zones"))[0].scores[0];
-            Assert.Equal(4321, top.score);
-            Assert.Equal("0 : 3 : 10.000", top.time.currentTime);
+        f.ToStageSelect("Story");
+        Assert.Equal(Menu.STAGE_SELECT, Menu.type);
+        Assert.Equal("training", GameFixture.MapPath());
+        ScoreElement top = ((Zone[])GameFixture.Field(null, "Zones"))[0].scores[0];
+        Assert.Equal(4321, top.score);
+        Assert.Equal("0 : 3 : 10.000", top.time.currentTime);
 
-            f.Press(Keys.D);
-            Assert.Equal("streets1", PreviewPath());
-            f.Press(Keys.S);
-            Assert.Equal("streets2", PreviewPath());
-            f.Press(Keys.J);
-            Assert.Equal(Menu.CHARACTER_SELECT, Menu.type);
-            Assert.Equal("streets2", Game1.startingMap);
-            Assert.Equal(1, Game1.currentZone);
-        }
-        finally
-        {
-            if (kept == null) { File.Delete(file); } else { File.WriteAllBytes(file, kept); }
-        }
+        f.Press(Keys.D);
+        Assert.Equal("streets1", GameFixture.MapPath());
+        f.Press(Keys.S);
+        Assert.Equal("streets2", GameFixture.MapPath());
+        f.Press(Keys.J);
+        Assert.Equal(Menu.CHARACTER_SELECT, Menu.type);
+        Assert.Equal("streets2", Game1.startingMap);
+        Assert.Equal(1, Game1.currentZone);
     }
 
     [Fact]
     public void TwoPlayersPickCharacterAndPaletteAndTheStageStarts()
     {
-        ToStageSelect();
+        f.ToStageSelect("Story");
         f.Press(Keys.J);
         Menu one = GameFixture.Player(0).currentMenu;
         f.Press(Keys.S);
@@ -105,16 +64,16 @@ public class SelectTests
         f.Press(Keys.D);
 
         Start();
-        Assert.Equal(2, Actor(0).actorType);
-        Assert.Equal(Game1.GetCharaArtPallete(1, 1), Actor(0).colorPal);
-        Assert.Equal(0, Actor(1).actorType);
-        Assert.Equal(Game1.GetCharaArtPallete(0, 0), Actor(1).colorPal);
+        Assert.Equal(2, GameFixture.Actor(0).actorType);
+        Assert.Equal(Game1.GetCharaArtPallete(1, 1), GameFixture.Actor(0).colorPal);
+        Assert.Equal(0, GameFixture.Actor(1).actorType);
+        Assert.Equal(Game1.GetCharaArtPallete(0, 0), GameFixture.Actor(1).colorPal);
     }
 
     [Fact]
     public void SecondPlayerDropsInPicksAndSpawnsDuringPlay()
     {
-        ToStageSelect();
+        f.ToStageSelect("Story");
         f.Press(Keys.J);
         Start();
         Player two = GameFixture.Player(1);
@@ -131,7 +90,7 @@ public class SelectTests
 
         f.Press(Keys.NumPad4);
         Assert.True(two.alive);
-        Assert.Equal(1, Actor(1).actorType);
-        Assert.Equal(Game1.GetCharaArtPallete(2, Game1.paletteSize - 2), Actor(1).colorPal);
+        Assert.Equal(1, GameFixture.Actor(1).actorType);
+        Assert.Equal(Game1.GetCharaArtPallete(2, Game1.paletteSize - 2), GameFixture.Actor(1).colorPal);
     }
 }

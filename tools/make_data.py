@@ -105,8 +105,7 @@ def animations():
 
 
 # Maps. An area is (x, y, w, h, flag, script lines); flag 0 runs every frame, 1 only while a player
-# touches it. Map.Update moves every area with a flag other than -1 one line on each frame, so
-# a flag 1 area only stays live while a flag 0 loop keeps resetting it ("resetevent").
+# touches it, 2 once its trigger is set (map/Map.cs Update).
 def area(x, y, w, h, flag, lines):
     lines = lines + [''] * (32 - len(lines))
     return (i32(flag, x, y, w, h, 3, flag, 0) + f32(x + w / 2, y + h / 2)
@@ -133,27 +132,16 @@ def room(width, lines):
     return {0: area(0, -900, width, 964, 0, ['setbounds', 'hardboundson'] + lines)}
 
 
-def exit_when_touched(areas, width, target, gate):
-    """A strip at the right end leads to target's area 1 once trigger gate is set."""
-    areas[2] = area(width - 200, -900, 200, 964, 1, ['exit %s 1' % target] * 2)
-    areas[3] = area(0, -900, width, 964, 0, ['iftrigger %d 1' % gate, 'resetevent 2', 'goto 1'])
-    return areas
-
-
 def story():
-    training = room(2400, ['spawn 1 15 0 1400 -200'])
-    training[2] = area(2250, -900, 150, 964, 1, ['trigger 4 1'] * 2)  # walking off the right end
-    training[3] = area(0, -900, 2400, 964, 0, ['resetevent 2', 'goto 0'])
-    training[4] = area(0, -900, 2400, 964, 0, ['iftrigger 4 1', 'clearenemies', 'textbox', 'endtext',
-                                                'endstage', 'setwait 300', 'wait', 'exit streets1 0 0'])
-    streets1 = exit_when_touched(room(3600, [
-        'textbox', 'Ninjas have taken the streets.', 'Beat them, then head east.', 'endtext',
-        'setwait 90', 'wait', 'spawn 1 3 0 900 -300', 'spawn 1 3 0 1200 -300', 'enemyloop',
-        'trigger 1 1']), 3600, 'streets2', 5)
-    streets1[1] = area(1500, -900, 1400, 964, 0, [
-        'iftrigger 1 1', 'checkpoint', 'hardboundson', 'spawn 1 0 0 2000 -300',
-        'spawn 1 3 0 2300 -300', 'enemyloop', 'textbox', 'All clear. Head east!', 'endtext',
-        'trigger 5 1'])
+    training = room(2400, ['spawn 1 15 0 1400 -200', 'enemyloop', 'textbox', 'endtext', 'endstage',
+                           'setwait 300', 'wait', 'exit streets1 0 0'])
+    streets1 = room(3600, ['textbox', 'Ninjas have taken the streets.', 'Beat them, then head east.',
+                           'endtext', 'setwait 90', 'wait', 'spawn 1 3 0 900 -300', 'spawn 1 3 0 1200 -300',
+                           'setwait 120', 'wait', 'textbox', 'endtext'])
+    streets1[1] = area(1500, -900, 1400, 964, 1, [  # hard bounds again: a restored checkpoint turns them off
+        'checkpoint', 'hardboundson', 'spawn 1 0 0 2000 -300', 'spawn 1 3 0 2300 -300', 'enemyloop',
+        'textbox', 'All clear. Head east!', 'endtext', 'trigger 2 1'])
+    streets1[2] = area(3400, -900, 200, 964, 1, ['iftrigger 2 1', 'exit streets2 1'])
     streets2 = room(3000, ['setwait 60', 'wait', 'spawn 1 0 0 1300 -300', 'spawn 1 3 0 1600 -300',
                            'spawn 1 3 0 1900 -300', 'enemyloop', 'endstage', 'setwait 300', 'wait',
                            'exit showdown 0 0'])
@@ -169,13 +157,18 @@ def story():
 
 
 def arena():
-    rounds = [('arena1', 'arena2', []), ('arena2', 'arena3', [(600, -240), (1400, -240)]),
-              ('arena3', 'arena1', [(1000, -300)])]
-    for name, target, platforms in rounds:
+    # Each round clears a wave; then the strip at the right end ("exit arena") leads to the next of
+    # the set's shuffled maps, entered at area 1. The pit at the left end knocks a fighter out.
+    for name, platforms in (('arena1', []), ('arena2', [(600, -240), (1400, -240)]),
+                            ('arena3', [(1000, -300)])):
         fight = room(2000, ['setwait 60', 'wait', 'spawn 1 3 0 1200 -300', 'spawn 1 0 0 1500 -300',
-                            'spawn 1 3 0 1800 -300', 'enemyloop', 'setwait 90', 'wait',
-                            'exit %s 0 0' % target])
-        save('Arena/%s.zmx' % name, stage_map(fight, 2000, platforms, (300, -100), 0, 1))
+                            'spawn 1 3 0 1800 -300', 'enemyloop', 'trigger 2 1'])
+        fight[1] = area(500, -900, 200, 964, 1, [])
+        fight[2] = area(1800, -900, 200, 964, 1, ['iftrigger 2 1', 'exit arena'])
+        fight[3] = area(0, -200, 100, 200, 0, ['pit'])
+        save('Arena/%s.zmx' % name, stage_map(fight, 2000, platforms, (600, -100), 0, 1))
+    # The zone is named like the folder: ReadManifest makes only <folder>_Scores<d>.awx before the
+    # arena reads <zone>_Scores<d>.awx, and an empty one read first stays locked (Game1.4.cs).
     save('Arena/manifest.txt', b'#Arena\narena1\narena2\narena3\n*\n')
 
 
