@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using Aces_Wild_Proto;
 using Aces_Wild_Proto.map;
@@ -9,21 +8,16 @@ using Xunit;
 /// The shipped data in Content/Data, read by the game's own readers: the Story manifest, a map and
 /// the animation data.
 /// </summary>
-[Collection("Game")]
-public class DataTests
+public class DataTests : GameTest
 {
-    readonly GameFixture f;
-    public DataTests(GameFixture fixture) { f = fixture; }
+    public DataTests(GameFixture fixture) : base(fixture) { }
 
     [Fact]
     public void StoryManifestMapAndAnimationsReadBack()
     {
         f.Reset();
-        string[] files = Directory.GetFiles("Content/Data/Story");
         Game1.SetMapFolder("Story");
         Game1.ReadManifest("Story");
-        foreach (string p in Directory.GetFiles("Content/Data/Story").Except(files))
-        { File.Delete(p); }
         Zone[] zones = (Zone[])GameFixture.Field(null, "Zones");
         Assert.Equal(new[] { "Training", "Streets", "Showdown" }, zones.Select(z => z.name));
         Assert.Equal(new[] { "streets1", "streets2" }, zones[1].subZones.Select(s => s.fileName));

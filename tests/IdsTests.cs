@@ -13,8 +13,7 @@ using Xunit;
 [Collection("Game")]
 public class IdsTests : IDisposable
 {
-    static readonly List<GameObject> actors = (List<GameObject>)typeof(Game1)
-        .GetField("actors", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+    static readonly List<GameObject> actors = (List<GameObject>)GameFixture.Field(null, "actors");
 
     public IdsTests(GameFixture fixture)
     {

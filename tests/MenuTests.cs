@@ -5,11 +5,9 @@ using Aces_Wild_Proto;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
-[Collection("Game")]
-public class MenuTests
+public class MenuTests : GameTest
 {
-    readonly GameFixture f;
-    public MenuTests(GameFixture fixture) { f = fixture; }
+    public MenuTests(GameFixture fixture) : base(fixture) { }
 
     /// <summary>Player 1 joins on the letter keys, then Title, Mode Select's last row: Options.</summary>
     void ToOptions()
@@ -101,10 +99,8 @@ public class MenuTests
         }
         finally
         {
-            File.Delete("Content/Data/settings.awx");
             Game1.difficulty = difficulty;
             Game1.hitpauseStyle = 0;
-            f.Reset();
         }
     }
 
@@ -134,9 +130,7 @@ public class MenuTests
         }
         finally
         {
-            File.Delete("Content/Data/controls.awx");
             GameFixture.Player(0).input.PresetKeys();
-            f.Reset();
         }
     }
 
@@ -173,9 +167,7 @@ public class MenuTests
         }
         finally
         {
-            File.Delete("Content/Data/controls.awx");
             GameFixture.Player(1).input = new Input { playerIndex = 1 };
-            f.Reset();
         }
     }
 
@@ -206,10 +198,8 @@ public class MenuTests
         }
         finally
         {
-            File.Delete("Content/Data/settings.awx");
             Game1.screenType = 0;
             Game1.SetViewports();
-            f.Reset();
         }
     }
 }

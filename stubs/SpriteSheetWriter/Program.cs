@@ -64,8 +64,7 @@ namespace SpriteSheetWriter
 
         static void WriteSheet(string path, int size, int chara)
         {
-            MemoryStream body = new MemoryStream();
-            BinaryWriter w = new BinaryWriter(body);
+            BinaryWriter w = new BinaryWriter(new MemoryStream());
             // Type readers, then no shared resources; the asset uses reader 1, its texture reader 2.
             w.Write7BitEncodedInt(2);
             w.Write("SpriteSheetRuntime.SpriteSheetReader, SpriteSheetRuntime");
