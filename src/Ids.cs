@@ -299,10 +299,8 @@ namespace Aces_Wild_Proto
             DriveBy = 56, // AceDrive
             NinjaTurnSlash = 57,
             NinjaPound = 63,
-            Airdash = 64, // NinjaFlip, the ninja's special
             NinjaDiveKick = 65,
-            DashTrack = 90, // SamsDash
-            AirStep = 109, // NinjaBackHandSpring, the ninja's dash
+            DashTrack = 90, // SamsDash, Gene's dash
             IntroBoss = 138, // LeslieBossIntro
             LeslieDash = 139,
             BernardJab = 205,
@@ -312,6 +310,8 @@ namespace Aces_Wild_Proto
             BernardStraight = 209,
             BernardAtlasUpper = 210,
             BernardBodyBlow = 211,
+            Airdash = 292, // SamsonJump, Gene's special
+            AirStep = 325, // NinjaDash, the ninja's dash
             NinjaTurnSlashAlt = 340,
             Thrust = 352, // free
             FireDash = 353, // free

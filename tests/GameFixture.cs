@@ -103,8 +103,8 @@ public class GameFixture
         Press(Keys.J, 10);
     }
 
-    /// <summary>Then the zone and area in Stage Select and the first character, and waits for the stage.</summary>
-    public void StartStage(string set, int zone, int area)
+    /// <summary>Then the zone and area in Stage Select and the character column, and waits for the stage.</summary>
+    public void StartStage(string set, int zone, int area, int column = 0)
     {
         ToStageSelect(set);
         for (int i = 0; i < zone; i++)
@@ -112,6 +112,8 @@ public class GameFixture
         for (int i = 0; i < area; i++)
         { Press(Keys.S); }
         Press(Keys.J);
+        for (int i = 0; i < column; i++)
+        { Press(Keys.D); }
         Press(Keys.J);
         Until(() => Game1.gameMode == 1, 300);
     }

@@ -111,18 +111,24 @@ public class PlayTests : GameTest
     }
 
     [Fact]
-    public void TutorialPromptsStepAlongWithTheTrainingDummy()
+    public void TutorialPromptsStepAlongWithTheTrainingDummyForEachCharacter()
     {
-        f.StartStage("Story", 0, 0);
-        Assert.Single(Actors, a => a.actorType == 1 && a.subType == 15);
-        f.Until(() => Game1.tutorial == 1, 5);
-        Assert.Equal("Press the Jump Button to leap", Text[0]);
-        f.Press(Keys.L, 2);
-        Assert.Equal(3, Game1.tutorial);
-        Assert.Equal("Press the Dash Button and any direction", Text[0]);
-        f.Press(Keys.OemSemicolon, 2);
-        Assert.Equal(5, Game1.tutorial);
-        Assert.Equal("Mash Rapid Button and Hold Any Direction", Text[0]);
+        // The columns of Character Select: Ace, Gene and the ninja, each with its own jump and dash.
+        for (int column = 0; column < 3; column++)
+        {
+            f.StartStage("Story", 0, 0, column);
+            Assert.Single(Actors, a => a.actorType == 1 && a.subType == 15);
+            f.Until(() => Game1.tutorial == 1, 5);
+            Assert.Equal("Press the Jump Button to leap", Text[0]);
+            f.Press(Keys.L, 2);
+            Assert.Equal(3, Game1.tutorial);
+            Assert.Equal("Press the Dash Button and any direction", Text[0]);
+            GameFixture.keys.Add(Keys.D);
+            f.Press(Keys.OemSemicolon, 2);
+            GameFixture.keys.Remove(Keys.D);
+            Assert.Equal(5, Game1.tutorial);
+            Assert.Equal("Mash Rapid Button and Hold Any Direction", Text[0]);
+        }
     }
 
     [Fact]
