@@ -102,7 +102,8 @@ namespace Aces_Wild_Proto
 
         public static void SetWildPitch(int _val)
         {
-            engine.SetGlobalVariable("SFXVolume", WildPitch);
+            WildPitch = _val;
+            engine.SetGlobalVariable("Wild", WildPitch);
         }
 
         public static void PlayCharge(float _val)
