@@ -501,7 +501,7 @@ namespace Aces_Wild_Proto
 
         /// <summary>
         /// Converts a character-select menu column into an actorType value. _player is not read, so
-        /// every player shares the same layout. For example, column 4 gives 29, and an unlisted
+        /// every player shares the same layout. For example, column 4 gives 25, and an unlisted
         /// column gives 0.
         /// </summary>
         public static int GetCharacterSelect(int _player, int _index)
@@ -517,7 +517,7 @@ namespace Aces_Wild_Proto
                 case 3: //Viv
                     return 59;
                 case 4: //Duke
-                    return 29;
+                    return 25;
                 case 5: //Sarge
                     return 49;
                 default:
