@@ -235,7 +235,7 @@ namespace Aces_Wild_Proto
                 aniFrameIndex++;
                 // A frame whose index is -1 marks the end of the animation, so playback wraps to
                 // frame 0. It also wraps after frame 127.
-                if (GameObject.animations[animationIndex].frames[aniFrameIndex].index == -1)
+                if (aniFrameIndex >= GameObject.animations[animationIndex].frames.Length || GameObject.animations[animationIndex].frames[aniFrameIndex].index == -1)
                 {
                     aniFrameIndex = 0;
                 }
