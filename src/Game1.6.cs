@@ -145,9 +145,8 @@ namespace Aces_Wild_Proto
             return Map.sourceTex[_sub];
 		}
 		/// <summary>
-		/// Index 0 chooses a game object sheet by _sub. Sub 8 has no case, and neither does 15,
-		/// even though GetGraphicsSheet handles 15. Any index or sub with no match falls through to
-		/// the menu sheet texture.
+		/// Index 0 chooses a game object sheet by _sub. Sub 8 has no case. Any index or sub with no
+		/// match falls through to the menu sheet texture.
 		/// </summary>
 		public static Texture2D GetGraphicsTexture(int _index, int _sub)
 		{
@@ -184,6 +183,8 @@ namespace Aces_Wild_Proto
 							return GameObject.spriteSheet13.Texture;
 						case 14:
 							return GameObject.spriteSheet14.Texture;	
+						case 15:
+							return GameObject.spriteSheet15.Texture;
 						default:
 							break;
 					}
