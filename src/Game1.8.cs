@@ -82,6 +82,7 @@ namespace Aces_Wild_Proto
                                 if (AnyPlayersHealthy() == false && hardcore && finishMode == 0)
                                 {
                                     finishMode = 205;
+                                    hitPause = 1;
                                 }
 
                                 // Time attack is off when timeAttack is 0 or less. The stage ends
@@ -99,9 +100,8 @@ namespace Aces_Wild_Proto
                                     // While finishMode is above zero, hitPause is never
                                     // decremented, so the whole world stays frozen and only this
                                     // stage-end countdown advances. The countdown moves only while
-                                    // hitPause is above zero. The time-attack branch sets hitPause
-                                    // to 1 for that reason; the hardcore branch does not set
-                                    // hitPause.
+                                    // hitPause is above zero. Both end branches set hitPause
+                                    // to 1 for that reason.
                                     if (finishMode > 0)
                                     {
 
