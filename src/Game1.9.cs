@@ -1259,7 +1259,7 @@ namespace Aces_Wild_Proto
                                                 // of the character's own values.
                                                 if (drawHitboxes)
                                                 {
-                                                    spriteBatch[0].DrawString(font, "R : " + ranger[palSwitcher] + " -- H: " + hueBlitz[palSwitcher] + " -- S: " + sachmo[palSwitcher] + " -- L: " + luminaire[palSwitcher], new Vector2(273, 60), Color.White, 0, new Vector2(0, 0), .5f, SpriteEffects.None, 0);
+                                                    spriteBatch[1].DrawString(font, "R : " + ranger[palSwitcher] + " -- H: " + hueBlitz[palSwitcher] + " -- S: " + sachmo[palSwitcher] + " -- L: " + luminaire[palSwitcher], new Vector2(273, 60), Color.White, 0, new Vector2(0, 0), .5f, SpriteEffects.None, 0);
                                                     test.hue = hueBlitz[palSwitcher];
                                                     test.sat = sachmo[palSwitcher];
                                                     test.lum = luminaire[palSwitcher];
