@@ -875,7 +875,7 @@ namespace Aces_Wild_Proto
         {
             for (int i = 0; i < Players.Length; i++)
             {
-                if (((Players[i].controller == -1 && !Input.controllerSpots[_type]) || (_type == -2 && _player == i)))
+                if (((_type != -2 && Players[i].controller == -1 && !Input.controllerSpots[_type]) || (_type == -2 && _player == i)))
                 {
                     if (_type != -2)
                     {
