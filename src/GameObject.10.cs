@@ -1239,6 +1239,7 @@ namespace Aces_Wild_Proto
                 {
                     // A hit during the flight phases skips 10 frames ahead.
                     curActionFrame += 10;
+                    hitConfirm = false;
                 }
             }
             else
