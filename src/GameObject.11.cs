@@ -407,9 +407,11 @@ namespace Aces_Wild_Proto
                         if (leftStickX < -.05f) { facingLeft = true; }
                         ignoreGravity = true;
                         DampenAscent();
-                        // A neutral stick normalises a zero vector to NaN; unlike the dashes,
-                        // nothing here resets it to 0.
+                        // A neutral stick normalises a zero vector to NaN; as in the dashes,
+                        // the checks below reset it to 0.
                         storedVelocity = Vector2.Normalize(new Vector2(leftStickX, leftStickY)) * 30;
+                        if (float.IsNaN(storedVelocity.X)) { storedVelocity.X = 0; }
+                        if (float.IsNaN(storedVelocity.Y)) { storedVelocity.Y = 0; }
                         ignoreFriction = true;
                     }
                     break; ;
@@ -448,14 +450,14 @@ namespace Aces_Wild_Proto
             velocity.X = velocity.X + leftStickX* 1.1f;
             velocity.Y = velocity.Y - leftStickY * 1.1f;
             velocity.Y = velocity.Y * 0.95f;
-            // The values assigned to attackPower here are overwritten three lines later, as is
-            // hitPause's role for this frame.
+            // The values assigned to attackPower here are overwritten three lines later, unless
+            // velocity is zero, as is hitPause's role for this frame.
             attackPower.X = 1 + Math.Abs(velocity.X);
             attackPower.Y = -5;
             hitPause = 2;
             // Knockback follows the roll direction with length 6; X is forced to be positive and Y
-            // is raised by 6. A zero velocity makes it NaN.
-            attackPower = 6 * Vector2.Normalize(velocity);
+            // is raised by 6. A zero velocity keeps the values above.
+            if (velocity != Vector2.Zero) { attackPower = 6 * Vector2.Normalize(velocity); }
             if (attackPower.X < 0) { attackPower.X *= -1; }
             attackPower.Y = attackPower.Y - 6;
             // Overwrites the damage of 6 set at frame 0 on every frame, including frame 0 itself.
