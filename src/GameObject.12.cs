@@ -99,9 +99,9 @@ public void DogDash()
        }
        // Heading from velocity: acos(-vy/|v|) measures from straight up, then is shifted by a
        // quarter turn and mirrored for leftward travel so the sprite points along its path. A zero
-       // velocity gives 0/0 and a NaN rotation, which can happen when the stick was neutral at
-       // frame 0.
-       rotation = (float)Math.Acos((-1 * velocity.Y) / Math.Sqrt(velocity.X * velocity.X + velocity.Y * velocity.Y));
+       // velocity, which can happen when the stick was neutral at frame 0, leaves the sprite
+       // unrotated.
+       rotation = (velocity == Vector2.Zero) ? (float)Math.PI / 2.0f : (float)Math.Acos((-1 * velocity.Y) / Math.Sqrt(velocity.X * velocity.X + velocity.Y * velocity.Y));
        if (velocity.X < 0)
        {
        rotation = -rotation;
