@@ -492,7 +492,7 @@ namespace Aces_Wild_Proto
                 // vertical.
                 velocity.X = leftStickX;
                 velocity.Y = -leftStickY;
-                velocity.Normalize();
+                if (velocity != Vector2.Zero) { velocity.Normalize(); }
                 velocity *= 9;
                 velocity.Y *= 0.45f;
                 velocity *= 0.8f;
@@ -572,7 +572,7 @@ namespace Aces_Wild_Proto
                     // 0.7 × 0.5 = 5.775. This value is kept in storedVelocity.
                     velocity.X = leftStickX;
                     velocity.Y = -leftStickY;
-                    velocity.Normalize();
+                    if (velocity != Vector2.Zero) { velocity.Normalize(); }
                     velocity *= 16.5f;
                     velocity.Y *= .7f;
                     velocity *= 0.5f;
