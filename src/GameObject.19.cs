@@ -348,13 +348,16 @@ namespace Aces_Wild_Proto
                         {
                             // For PAQUET the knockback follows the attacker's velocity, set to
                             // length 6 and then shifted by +9 in X and -3 in Y. A zero velocity
-                            // leaves Normalize with no direction to give.
+                            // skips Normalize and gives the shift alone.
                             attacker.attackPower = attacker.velocity;
                             if (attacker.facingLeft == true)
                             {
                                 attacker.attackPower.X *= -1;
                             }
-                            attacker.attackPower.Normalize();
+                            if (attacker.attackPower != Vector2.Zero)
+                            {
+                                attacker.attackPower.Normalize();
+                            }
                             attacker.attackPower *= 6;
                             attacker.attackPower.X += 9;
                             attacker.attackPower.Y -= 3;
