@@ -633,12 +633,12 @@ namespace Aces_Wild_Proto
                 currentFrame = 0;
         }
         /// <summary>
-        /// Sets speed 24 along position minus a random point in an 800×550 box above the target.
+        /// Sets speed 24 toward a random point in an 800×550 box above the target.
         /// </summary>
         public void MechStandby()
         {
             Rectangle box = new Rectangle((int)Game1.GetActorPosition(attackTarget).X - 400, (int)Game1.GetActorPosition(attackTarget).Y - 750, 800, 550);
-            storedVelocity = position - new Vector2(Rand.GetRandomInt(box.X, box.Right), Rand.GetRandomInt(box.Top, box.Bottom));
+            storedVelocity = new Vector2(Rand.GetRandomInt(box.X, box.Right), Rand.GetRandomInt(box.Top, box.Bottom)) - position;
             storedVelocity.Normalize();
             velocity = storedVelocity * 24;
         }
@@ -1187,14 +1187,16 @@ namespace Aces_Wild_Proto
         }
         public void MechDartShoot()
         {
-            // While firing, the aim drifts 5% per frame toward the target. Y is flipped every
-            // frame it runs.
+            // While firing, the aim drifts 5% per frame toward the target. Y is kept flipped to
+            // stick convention between frames.
             if (jobFrame > 80 && jobFrame < 112)
             {
                 holdX = true;
                 storedVelocity = Game1.GetActorPosition(attackTarget) - position;
                 storedVelocity.Normalize();
                 leftStickX += storedVelocity.X * 0.05f;
+                if (jobFrame > 81)
+                    leftStickY *= -1;
                 leftStickY += storedVelocity.Y * 0.05f;
                 leftStickY *= -1;
             }
