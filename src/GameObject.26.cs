@@ -402,7 +402,7 @@ namespace Aces_Wild_Proto
                         {
 
 
-                            velocity.X = 0.5f;
+                            velocity.X = 1f;
 
                             velocity.Y = 0f;
 
