@@ -104,12 +104,13 @@ namespace Aces_Wild_Proto
 
         public void VelocityRotation()
         {
-            rotation = (float)(Math.Acos(-1 * velocity.Y / Math.Sqrt(velocity.X * velocity.X + velocity.Y * velocity.Y)));
+            storeRot = (float)(Math.Acos(-1 * velocity.Y / Math.Sqrt(velocity.X * velocity.X + velocity.Y * velocity.Y)));
             storeRot -= 1.57f;
             if (velocity.X < 0)
             {
                 storeRot = storeRot * -1;
             }
+            rotation = storeRot;
         }
 
         /// <summary>
@@ -646,7 +647,7 @@ namespace Aces_Wild_Proto
                         currentInput.X = 2;
                         Audio.PlayCue("missilelaunch1");
                     }
-                    else
+                    else if (subType != 3)
                     {
                         jobFrame = -1;
                         currentJob = 0;
@@ -1468,6 +1469,7 @@ namespace Aces_Wild_Proto
             if (jobFrame > 300)
             {
                 invisible = false;
+                invincible = false;
             }
             else
             {
