@@ -183,9 +183,8 @@ namespace Aces_Wild_Proto
                                         collision = true;
                                         if (impact || !hitBounce || firmObject)
                                         {
-                                            // During hit stun without impact, wallRepel is
-                                            // subtracted on both sides in the same direction
-                                            // rather than away from the wall.
+                                            // During hit stun without impact, wallRepel pushes
+                                            // the object away from the wall.
                                             if (hitStun > 0 && !impact)
                                             {
                                                 velocity.X -= GameObject.wallRepel;
@@ -219,7 +218,7 @@ namespace Aces_Wild_Proto
                                         {
                                             if (hitStun > 0 && !impact)
                                             {
-                                                velocity.X -= GameObject.wallRepel;
+                                                velocity.X += GameObject.wallRepel;
                                             }
                                             else
                                             {
