@@ -602,7 +602,7 @@ namespace Aces_Wild_Proto
                 }
                 // The third threshold only exists above difficulty 1. On lower difficulties,
                 // health passes 20% without a reaction.
-                if (HealthTrigger(.2f)&& Game1.difficulty > 1)
+                if (Game1.difficulty > 1 && HealthTrigger(.2f))
                 {
                     KOEffect();
                     forcedInvincible = 60;
