@@ -44,6 +44,7 @@ namespace Aces_Wild_Proto
                     // degrees.
                     if (rotation < -0.6f) { rotation = -0.6f; }
                     if (rotation > 0.6f) { rotation = 0.6f; }
+                    if (float.IsNaN(rotation)) { rotation = 0; }
                 }
             }
             else {rotation *= 0.95f;}
@@ -281,14 +282,14 @@ namespace Aces_Wild_Proto
             // Forces the action id every frame, so the clone stays in this routine.
             currentAction = 251;
 
-            // The computed homing direction is always overwritten just below by a fixed (15, -5).
-            // Neither X value depends on facing.
+            // The computed homing direction is always overwritten just below by a fixed X speed of
+            // 15 and a Y of -5. The X value follows the facing.
             velocity = Game1.GetActorPosition(attackTarget) + attackPosition - position;
             velocity.Normalize();
 
             velocity *= 15;
 
-            velocity.X = 15;
+            velocity.X = facingLeft ? -15 : 15;
             velocity.Y = -5;
 
             switch (curActionFrame)
@@ -473,8 +474,8 @@ namespace Aces_Wild_Proto
                     break;
                 case 10:
                     // Wild has already been emptied at frame 0 by BomberHealth, so this product
-                    // depends on whatever Wild holds now.
-                    attackDamage = Wild * 3;
+                    // uses the spent meter kept in POW.
+                    attackDamage = POW * 3;
                     Explosion();
                     // hitQuantity 1000 lets the blast hit a practically unlimited number of times
                     // during frames 10-13.
