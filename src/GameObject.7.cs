@@ -209,12 +209,12 @@ namespace Aces_Wild_Proto
                         attackPower.Y = -30;
                         powerAttack = true;
                         canCancel = true;
+                        hitActive = true;
                         break;
                     }
                 case -23:
                     {
-                        // Only -23 turns hitActive off. The landing sets up its values at -24 but
-                        // leaves hitActive as it was, and frame 0 cleared it.
+                        // Only -23 turns hitActive off, after the landing turned it on at -24.
                         hitActive = false;
                         break;
                     }
@@ -1106,8 +1106,11 @@ namespace Aces_Wild_Proto
                 storedVelocity.X += leftStickX;
                 storedVelocity.Y += -leftStickY;
                 // The stick turns the stored direction, and it is then rescaled to speed 19. If it
-                // sums to zero, Normalize gives NaN.
-                storedVelocity.Normalize();
+                // sums to zero, it is left at zero.
+                if (storedVelocity != Vector2.Zero)
+                {
+                    storedVelocity.Normalize();
+                }
                 storedVelocity *= 19;
                 // A factor of 1 copies storedVelocity directly into velocity. Lowering it would
                 // blend toward it over several frames.
