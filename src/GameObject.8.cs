@@ -1153,14 +1153,13 @@ namespace Aces_Wild_Proto
 			}
 			else
 			{
-				// Variant 0 overwrites this fighter's Wild with the value fetched for attackTarget
-				// before sizing the box, so the box scales with that actor's Wild, not the
-				// fighter's own.
-				Wild = Game1.GetActorWild(attackTarget);
+				// Variant 0 sizes the box with the value fetched for attackTarget, so the box
+				// scales with that actor's Wild, not the fighter's own.
+				var targetWild = Game1.GetActorWild(attackTarget);
 				// Worked example: Wild 10 and POW 5 give a box of 140 + 15 * 9 = 275 by 10 + 15 *
 				// 0.2 = 13.
-				boxAdjuster.X = 140f + (Wild + POW) * 9f;
-				boxAdjuster.Y = 10f + (Wild + POW) * 0.2f;
+				boxAdjuster.X = 140f + (targetWild + POW) * 9f;
+				boxAdjuster.Y = 10f + (targetWild + POW) * 0.2f;
 			}
 			attackDamage = 100f;
 			switch (curActionFrame)
