@@ -43,21 +43,17 @@ namespace Aces_Wild_Proto
                 rotation = (float)Math.Acos((double)tempDist.Y / Math.Sqrt((double)(tempDist.X * tempDist.X +
                     tempDist.Y * tempDist.Y)));
             }
-            // A left-facing actor only mirrors tempVector and skips the slide and scale below for
-            // that frame.
+            // A left-facing actor mirrors tempVector before the slide and scale below.
             if (Game1.GetActorFacing(ownerIndex) == true)//if facing left then mirror the xy position
             {
                 tempVector.X *= -1;
             }
-            else
-            {
-                // Closing half the remaining gap each frame leaves 1/2^n of it after n frames, so
-                // 150 px is under 1 px by frame 8.
-                position += (Game1.GetActorPosition(ownerIndex) - tempVector - position) / 2;//slide and scale down
-                // Shrinks 0.12 per frame from 2.5, e.g. frame 10 gives 1.3.
-                scale.X = 2.5f - (currentFrame * .12f);
-                scale.Y = 2.5f - (currentFrame * .12f);
-            }
+            // Closing half the remaining gap each frame leaves 1/2^n of it after n frames, so
+            // 150 px is under 1 px by frame 8.
+            position += (Game1.GetActorPosition(ownerIndex) - tempVector - position) / 2;//slide and scale down
+            // Shrinks 0.12 per frame from 2.5, e.g. frame 10 gives 1.3.
+            scale.X = 2.5f - (currentFrame * .12f);
+            scale.Y = 2.5f - (currentFrame * .12f);
             if (currentFrame == 0)
             {
                 // Doubled only on the spawn frame, for a brief pop before the shrink.
@@ -461,7 +457,7 @@ namespace Aces_Wild_Proto
                 velocity.Y += .3f;
                 velocity *= .95f;
             }
-            opacity -= 4;
+            opacity = Deplete(opacity, 4);
             scale.X -= 0.03f;
             scale.Y -= 0.03f;
         }
