@@ -114,12 +114,15 @@ namespace Aces_Wild_Proto
                     }
                 }
                 // Normalizing first means the random 5..10 factor on the next lines sets the speed
-                // exactly. A zero velocity from the actor stays zero and leaves the rotation NaN.
-                velocity.Normalize();
-                // Angle from straight up to the velocity: acos(-vy/|v|) lies in 0..π, so a
-                // velocity pointing up gives 0 and one pointing down gives π. If velocity is zero,
-                // the division yields NaN and the rotation becomes NaN.
-                rotation = (float)Math.Acos(-1f * velocity.Y / Math.Sqrt(velocity.X * velocity.X + velocity.Y * velocity.Y));
+                // exactly. A zero velocity from the actor stays zero and keeps the current rotation.
+                if (velocity != Vector2.Zero)
+                {
+                    velocity.Normalize();
+                    // Angle from straight up to the velocity: acos(-vy/|v|) lies in 0..π, so a
+                    // velocity pointing up gives 0 and one pointing down gives π. If velocity is
+                    // zero, this step is skipped.
+                    rotation = (float)Math.Acos(-1f * velocity.Y / Math.Sqrt(velocity.X * velocity.X + velocity.Y * velocity.Y));
+                }
 
                 // Acos cannot tell left from right, so a leftward velocity mirrors the angle to
                 // the negative side. For example, (-1,0) gives acos(0)=1.57, which flips to -1.57.
