@@ -835,14 +835,19 @@ namespace Aces_Wild_Proto
         }
 
         /// <summary>
-        /// Copies this frame's state into the previous fields. Arrays are reference types, so the
-        /// array assignments share one array rather than copying it.
+        /// Copies this frame's state into the previous fields. The arrays are copied element by
+        /// element, so previous and current stay separate arrays.
         /// </summary>
         public void KeepPrevious()
         {
-            prevState = curState;
+            Array.Copy(curState, prevState, curState.Length);
             prevKeys = curKeys;
-            prevJoyState = curJoyState;
+            for (int i = 0; i < joySize; i++)
+            {
+                prevJoyState[i].Buttons = curJoyState[i].Buttons;
+                prevJoyState[i].DPad = curJoyState[i].DPad;
+                prevJoyState[i].ThumbSticks = curJoyState[i].ThumbSticks;
+            }
             prevInput = input;
         }
 
