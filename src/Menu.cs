@@ -1088,16 +1088,17 @@ namespace Aces_Wild_Proto
 
             }
 
-            // Row 0 opens control mapping. Rows 1 and 2 have labels but no action on CONFIRM.
+            // Row 0 closes the pause menu and resumes play. Rows 1 and 2 have labels but no action
+            // on CONFIRM.
             switch (this.indexY)
             {
                 case 0:
                     if (_in == CONFIRM)
                     {
                         Audio.PlayCue("cursor1");
-                        // Type 6 is MAP_BUTTONS.
-                        type = 6;
-                        this.InitializeMenu();
+                        // -1 closes the pause menu, as CANCEL does.
+                        type = -1;
+                        return;
                     }
 
                     break;
