@@ -116,7 +116,7 @@ namespace Aces_Wild_Proto
             if (currentMilliseconds >= msInterval)
             {
                 currentSeconds++;
-                currentMilliseconds = 0;
+                currentMilliseconds -= msInterval;
             }
             if (currentSeconds >= secInterval)
             {

@@ -44,6 +44,13 @@ public class PlayTests : GameTest
     {
         f.StartStage("Story", 1, 0);
         string time = Timer;
+        // The timer keeps what runs past a whole second: 63 updates of 16 ms are 1,008 ms.
+        TimeKeeper keeper = (TimeKeeper)GameFixture.Field(null, "timeKeeper");
+        int ticks = keeper.GetTotalTicks();
+        MethodInfo update = typeof(Game1).GetMethod("Update", BindingFlags.NonPublic | BindingFlags.Instance);
+        for (int i = 0; i < 63; i++)
+        { update.Invoke(f.Game, new object[] { new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(16)) }); }
+        Assert.Equal(ticks + 1008, keeper.GetTotalTicks());
         Player one = GameFixture.Player(0);
         for (int i = 0; i < 400 && one.KOs == 0; i++)
         {
