@@ -70,7 +70,7 @@ namespace Aces_Wild_Proto
                 if (Players[1].active)
                 {
                     // In menu types 4 and 5, player two can move their own cursor.
-                    if (Menu.type == 4 || Menu.type == 5)
+                    if (Menu.type == Menu.CHARACTER_SELECT || Menu.type == Menu.START_GAME)
                     {
 
                         if (Players[1].input.up)
@@ -98,7 +98,7 @@ namespace Aces_Wild_Proto
                     }
                     // In menu type 2, player two can only confirm, and only while player one's
                     // cursor is on row 0. Input value 3 is ignored here.
-                    if (Menu.type == 2 && Players[0].currentMenu.indexY == 0)
+                    if (Menu.type == Menu.OPTIONS && Players[0].currentMenu.indexY == 0)
                     {
                         if (Players[1].input.input.X > 0f && Players[1].input.prevInput.X == 0f && Players[1].input.input.X != 3f)
                         {
@@ -108,7 +108,7 @@ namespace Aces_Wild_Proto
                         Players[1].currentMenu.GetCommand(-1);
                     }
                     // In menu type 6, player two can confirm or use command 5.
-                    if (Menu.type == 6)
+                    if (Menu.type == Menu.MAP_BUTTONS)
                     {
                         if (Players[1].input.input.X > 0f && Players[1].input.prevInput.X == 0f)
                         {

@@ -1005,7 +1005,7 @@ namespace Aces_Wild_Proto
                             }
                         }
 
-                        if (Menu.type == 0)
+                        if (Menu.type == Menu.TITLE)
                         {
                             // The dark bands follow the logo's Y minus 100, so they move with the
                             // logo.
@@ -1027,7 +1027,7 @@ namespace Aces_Wild_Proto
                                 spriteBatch[0].Draw(GetGraphicsSheet(screenEffects[i].texture, screenEffects[i].subTexture).Texture, screenEffects[i].position, new Nullable<Rectangle>(screenEffects[i].sourceRect), screenEffects[i].color, screenEffects[i].rotation, screenEffects[i].origin, screenEffects[i].scale, SpriteEffects.None, 0);
                             }
                         }
-                        if (Menu.type != 0)
+                        if (Menu.type != Menu.TITLE)
                         {
                             Players[0].currentMenu.titleBar.DrawTitle(spriteBatch[0]);
                         }
@@ -1070,7 +1070,7 @@ namespace Aces_Wild_Proto
                         }
 
                         // Draw preview window
-                        if (Menu.type == 3)
+                        if (Menu.type == Menu.STAGE_SELECT)
                         {
                             // The stage preview needs its own viewport, so the batch is ended
                             // before switching and started again inside it.
@@ -1172,9 +1172,9 @@ namespace Aces_Wild_Proto
                         // Menu types 4 and 5 are the character-select screens and skip the normal
                         // element list. Type 6 shows the list of the player being mapped, when
                         // mappingIndex is set.
-                        if (Menu.type != 4 && Menu.type != 5)
+                        if (Menu.type != Menu.CHARACTER_SELECT && Menu.type != Menu.START_GAME)
                         {
-                            if (Menu.type == 6)
+                            if (Menu.type == Menu.MAP_BUTTONS)
                             {
                                 if (mappingIndex > -1)
                                 {
@@ -1201,7 +1201,7 @@ namespace Aces_Wild_Proto
                             }
 
 
-                            if (Menu.type == 3)
+                            if (Menu.type == Menu.STAGE_SELECT)
                             {
                                 // Both arrows draw plain first. Then only the one named by
                                 // leftArrow is drawn again with arrowFlash.
@@ -1219,7 +1219,7 @@ namespace Aces_Wild_Proto
                         }
                         else
                         {
-                            if (Menu.type == 4 || Menu.type == 5)
+                            if (Menu.type == Menu.CHARACTER_SELECT || Menu.type == Menu.START_GAME)
                             {
                                 for (int i = 0; i < Players.Length; i++)
                                 {
@@ -1278,7 +1278,7 @@ namespace Aces_Wild_Proto
                                         }
                                     }
                                 }
-                                if (Menu.type != 5)
+                                if (Menu.type != Menu.START_GAME)
                                 {
                                     spriteBatch[0].DrawString(font, "Left/Right: Character :: Up/Down: Color", new Vector2(573, 22), Color.White, 0, new Vector2(0, 0), .5f, SpriteEffects.None, 0);
                                 }

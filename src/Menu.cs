@@ -172,11 +172,11 @@ namespace Aces_Wild_Proto
                     switch (this.indexY)
                     {
                         case 0:
-                            type = 1;
+                            type = MODE_SELECT;
                             break;
 
                         case 1:
-                            type = 2;
+                            type = OPTIONS;
                             break;
                     }
                     Audio.PlayCue("cursor1");
@@ -238,7 +238,7 @@ namespace Aces_Wild_Proto
                     // a stage folder, which is loaded before entering stage select.
                     if (this.indexY < sizes[0] - 1)
                     {
-                        type = 3;
+                        type = STAGE_SELECT;
                         // Order matters: the folder must be set before the stage files and
                         // manifest are read from it.
                         Game1.SetMapFolder(this.Elements[this.indexX][this.indexY].name);
@@ -247,7 +247,7 @@ namespace Aces_Wild_Proto
                     }
                     else
                     {
-                        type = 2;
+                        type = OPTIONS;
                     }
                     Audio.PlayCue("cursor1");
                     this.InitializeMenu();
@@ -255,7 +255,7 @@ namespace Aces_Wild_Proto
 
                 case CANCEL:
 
-                    type = 0;
+                    type = TITLE;
                     Audio.PlayCue("cursor1");
                     this.InitializeMenu();
                     break;
@@ -364,7 +364,7 @@ namespace Aces_Wild_Proto
                 // menu.
                 Game1.mappingIndex = -1;
                 Game1.mapButtons = false;
-                type = 2;
+                type = OPTIONS;
                 Audio.PlayCue("cursor1");
                 this.InitializeMenu();
                 Game1.SaveControls();
@@ -397,7 +397,7 @@ namespace Aces_Wild_Proto
             {
                 if (_in == CANCEL)
                 {
-                    type = 2;
+                    type = OPTIONS;
                     Audio.PlayCue("cursor1");
                     this.InitializeMenu();
                 }
@@ -608,7 +608,7 @@ namespace Aces_Wild_Proto
                     break;
 
                 case CONFIRM:
-                    type = 4;
+                    type = CHARACTER_SELECT;
                     Audio.PlayCue("cursor1");
                     // Records the confirmed stage and zone before leaving. Character select does
                     // not read the stage cursor again.
@@ -619,7 +619,7 @@ namespace Aces_Wild_Proto
                     break;
 
                 case CANCEL:
-                    type = 1;
+                    type = MODE_SELECT;
                     Audio.PlayCue("cursor1");
                     this.InitializeMenu();
                     break;
@@ -731,7 +731,7 @@ namespace Aces_Wild_Proto
 
                     // SetModeBar runs after InitializeMenu so the title bar picks up a fresh
                     // random start slogan.
-                    type = 5;
+                    type = START_GAME;
                     Audio.PlayCue("cursor1");
                     Game1.ClearScreenEffects();
                     this.InitializeMenu();
@@ -744,7 +744,7 @@ namespace Aces_Wild_Proto
                     // Sends the character-name banner off screen before returning to stage select,
                     // which rebuilds the stage bar.
                     this.stageTitle.targetPosition = new Vector2(-1200, 300);
-                    type = 3;
+                    type = STAGE_SELECT;
                     Audio.PlayCue("cursor1");
                     this.InitializeMenu();
                     break;
@@ -757,7 +757,7 @@ namespace Aces_Wild_Proto
 
         public void Reset()
         {
-            type = 0;
+            type = TITLE;
             this.InitializeMenu();
             this.indexX = 0;
             this.indexY = 0;
@@ -1150,7 +1150,7 @@ namespace Aces_Wild_Proto
                     if (_in == CONFIRM)
                     {
                         Audio.PlayCue("cursor1");
-                        type = 6;
+                        type = MAP_BUTTONS;
                         this.InitializeMenu();
                     }
 
@@ -1255,7 +1255,7 @@ namespace Aces_Wild_Proto
                     {
                         Audio.PlayCue("cursor1");
                         // Type 8 is SCREEN_OPTIONS.
-                        type = 8;
+                        type = SCREEN_OPTIONS;
                         this.InitializeMenu();
                     }
 
@@ -1627,7 +1627,7 @@ namespace Aces_Wild_Proto
             if (_in == CANCEL)
             {
                 Audio.PlayCue("cursor1");
-                type = 2;
+                type = OPTIONS;
                 // Puts the cursor on the options screen's last row, but InitializeMenu then resets
                 // it to 0.
                 this.indexY = 7;

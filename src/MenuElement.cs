@@ -126,8 +126,8 @@ namespace Aces_Wild_Proto
             // orange-red, thinner bar pulled 40 to the left.
             switch (Menu.type)
             {
-                case (4):
-                case (5):
+                case (Menu.CHARACTER_SELECT):
+                case (Menu.START_GAME):
                     break;
                 default:
                     rectTargetColor = new Color(255, 55, 0, 255);

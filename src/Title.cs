@@ -298,7 +298,7 @@ namespace Aces_Wild_Proto
                 }
 
                 // About a 1 in 20 chance per frame of a flash, and only while Menu.type is 0.
-                if (Rand.GetRandomInt(0, 20) == 0 && Menu.type == 0)
+                if (Rand.GetRandomInt(0, 20) == 0 && Menu.type == Menu.TITLE)
                     Game1.CallScreenEffect(135, Vector2.Zero, 0);
             }
 
