@@ -1795,9 +1795,8 @@ namespace Aces_Wild_Proto
 
             if (type == CHARACTER_SELECT && Game1.GetPlayerCount() > 1)
             {
-                // Compares the positions stored in Game1, which are set at the end of
-                // ProcessCharacterSelect. The cursor being moved is still compared against its old
-                // stored position, so the collision test uses last frame's values.
+                // Compares both players' cursors as Game1 reads them from their menus, so the
+                // cursor being moved is compared at its new position.
                 if (Game1.GetPlayerMenuIndexX(0) == Game1.GetPlayerMenuIndexX(1) && Game1.GetPlayerMenuIndexY(0) == Game1.GetPlayerMenuIndexY(1))
                 {
                     // Moves one palette further in the direction of travel. CONFIRM, CANCEL and
