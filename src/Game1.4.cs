@@ -218,7 +218,7 @@ namespace Aces_Wild_Proto
                         actors[Players[i].index].health = actors[Players[i].index].maxHealth;
                         actors[Players[i].index].Wild = 0;
 
-                        Players[i].KOTimer = (int)0;
+                        Players[i].KOTimer = 0;
 
                         // Moves Bonus a quarter of the way back toward 1. For example, 5 becomes
                         // 4, and 1 stays 1.

@@ -955,7 +955,7 @@ namespace Aces_Wild_Proto
             this.storedVelocity = Game1.GetActorPosition(this.attackTarget) - this.position;
             // The angle from straight up to the target vector, minus about π/2, gives the tilt
             // relative to horizontal. A zero-length vector makes this NaN.
-            this.storeRot = (float) Math.Acos((double) (-1f*this.storedVelocity.Y)/Math.Sqrt((double) (this.storedVelocity.X*this.storedVelocity.X + this.storedVelocity.Y*this.storedVelocity.Y)));
+            this.storeRot = (float) Math.Acos((-1f*this.storedVelocity.Y)/Math.Sqrt((this.storedVelocity.X*this.storedVelocity.X + this.storedVelocity.Y*this.storedVelocity.Y)));
             this.storeRot -= 1.57f;
             // The tilt is clamped to ±0.5 radians, then mirrored when the target is to the left.
             if (this.storeRot < -0.5f)
@@ -972,7 +972,7 @@ namespace Aces_Wild_Proto
             }
             // Rotation eases 1/80 of the way toward the tilt each frame.
             this.rotation += (this.storeRot - this.rotation)/80f;
-            this.targetDistance = (float) Math.Sqrt((double) (this.storedVelocity.X*this.storedVelocity.X + this.storedVelocity.Y*this.storedVelocity.Y));
+            this.targetDistance = (float) Math.Sqrt((this.storedVelocity.X*this.storedVelocity.X + this.storedVelocity.Y*this.storedVelocity.Y));
             this.storedVelocity.Normalize();
             if (this.targetDistance > this.approachDistance - 350f)
             {

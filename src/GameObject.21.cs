@@ -736,7 +736,7 @@ namespace Aces_Wild_Proto
             // This builds the angle of storedVelocity from the upward axis using acos, then shifts
             // it by about a quarter turn and mirrors it for leftward vectors. A zero
             // storedVelocity divides by zero and gives NaN.
-            storeRot = (float)(Math.Acos(-1.0f * ((double)(storedVelocity.Y )) / (Math.Sqrt((double)((storedVelocity.X * storedVelocity.X) + (storedVelocity.Y * storedVelocity.Y))))));
+            storeRot = (float)(Math.Acos(-1.0f * storedVelocity.Y / (Math.Sqrt(((storedVelocity.X * storedVelocity.X) + (storedVelocity.Y * storedVelocity.Y))))));
                     storeRot -= 1.57f;
                     if (storedVelocity.X < 0)
                     {

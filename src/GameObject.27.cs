@@ -23,7 +23,7 @@ namespace Aces_Wild_Proto
 						// pointing down. For example, velocity (0,-5) gives acos(1) = 0, and (5,0)
 						// gives pi/2. A zero velocity divides by zero and yields NaN, which the
 						// NaN checks at the end of Missile1 clear back to zero.
-						this.rotation = (float)Math.Acos((double)(-1f * this.velocity.Y / Math.Sqrt((double)(this.velocity.X * this.velocity.X + this.velocity.Y * this.velocity.Y))));
+						this.rotation = (float)Math.Acos((-1f * this.velocity.Y / Math.Sqrt((this.velocity.X * this.velocity.X + this.velocity.Y * this.velocity.Y))));
 						// Acos only returns 0..pi, so leftward motion is mirrored by negating the
 						// angle.
 						if (this.velocity.X < 0f)
@@ -71,7 +71,7 @@ namespace Aces_Wild_Proto
 				{
 					if (this.curActionFrame < 0)
 					{
-						this.rotation = (float)Math.Acos((double)(-1f * this.velocity.Y / Math.Sqrt((double)(this.velocity.X * this.velocity.X + this.velocity.Y * this.velocity.Y))));
+						this.rotation = (float)Math.Acos((-1f * this.velocity.Y / Math.Sqrt((this.velocity.X * this.velocity.X + this.velocity.Y * this.velocity.Y))));
 						if (this.velocity.X < 0f)
 						{
 							this.rotation *= -1f;
@@ -103,7 +103,7 @@ namespace Aces_Wild_Proto
 				{
 					if (this.curActionFrame < 0)
 					{
-						this.rotation = (float)Math.Acos((double)(-1f * this.velocity.Y / Math.Sqrt((double)(this.velocity.X * this.velocity.X + this.velocity.Y * this.velocity.Y))));
+						this.rotation = (float)Math.Acos((-1f * this.velocity.Y / Math.Sqrt((this.velocity.X * this.velocity.X + this.velocity.Y * this.velocity.Y))));
 						if (this.velocity.X < 0f)
 						{
 							this.rotation *= -1f;

@@ -1121,7 +1121,7 @@ namespace Aces_Wild_Proto
                     // The sprite's rotation follows the direction of travel. The Atan2 arguments
                     // are mirrored for left facing, and the result is shifted back by about a
                     // quarter turn (1.57 radians).
-                    rotation = (float)Math.Atan2(-velocity.X, (double)velocity.Y);
+                    rotation = (float)Math.Atan2(-velocity.X, velocity.Y);
                 }
                 else
                 {

@@ -305,7 +305,7 @@ namespace Aces_Wild_Proto
             // The crash base grows with Wild+POW to the power 1.4 and is scaled by 0.0033. With
             // CrashDamage 10 and Wild+POW 99, 1000^1.4 ≈ 15849, which adds about 52.3 before the
             // base 10 is added.
-            this.attackDamage = (float)Math.Pow((double)(GameObject.CrashDamage * (1f + this.Wild + this.POW)), 1.3999999761581421) * 0.33f * 0.01f;
+            this.attackDamage = (float)Math.Pow((GameObject.CrashDamage * (1f + this.Wild + this.POW)), 1.3999999761581421) * 0.33f * 0.01f;
             this.attackDamage += GameObject.CrashDamage;
             // Each earlier crash adds 15 percent, applied after the base is added. _crashed 2
             // gives ×1.3.
@@ -471,7 +471,7 @@ namespace Aces_Wild_Proto
             float num3 = 4f;
             // The bonus curve is 1 + 3×(bonus/BonusMax)^4. At BonusMax it gives ×4, at half of it
             // ×1.1875, and at zero it leaves the gain unchanged.
-            num *= 1f + (float)(Math.Pow((double)Game1.GetPlayerBonus(this.player), (double)num3) * ((double)num2 / Math.Pow((double)Game1.BonusMax, (double)num3)));
+            num *= 1f + (float)(Math.Pow(Game1.GetPlayerBonus(this.player), num3) * (num2 / Math.Pow(Game1.BonusMax, num3)));
             this.Wild += num;
             // Wild is capped at 100. The cap is applied only after the gain is added.
             if (this.Wild > 100f)
@@ -487,7 +487,7 @@ namespace Aces_Wild_Proto
             {
                 // The penalty grows with the player's Wild and assault bonus, taken to the power
                 // 1.11 and scaled by 0.025. A combined base of 0 leaves damage unchanged.
-                this.attackDamage *= 1f + (float)Math.Pow((double)(_playerWild * GameObject.DifficultyWildDamagePenalty + Game1.GetBonusAssaultCurve(Game1.GetPlayerBonus(_player)) * GameObject.DifficultyBonusDamagePenalty), 1.1100000143051147) * 0.025f;
+                this.attackDamage *= 1f + (float)Math.Pow((_playerWild * GameObject.DifficultyWildDamagePenalty + Game1.GetBonusAssaultCurve(Game1.GetPlayerBonus(_player)) * GameObject.DifficultyBonusDamagePenalty), 1.1100000143051147) * 0.025f;
                 this.attackDamage *= this.strength;
             }
             if (Game1.GetPlayerCount() > 1)
@@ -507,7 +507,7 @@ namespace Aces_Wild_Proto
         {
             // Rapid damage is a flat base plus (Wild+POW)^1.25 × 0.14. At Wild+POW 0 only
             // RapidDamage remains.
-            this.attackDamage = GameObject.RapidDamage + (float)Math.Pow((double)(this.Wild + this.POW), 1.25) * 0.14f * GameObject.WildBalancer;
+            this.attackDamage = GameObject.RapidDamage + (float)Math.Pow((this.Wild + this.POW), 1.25) * 0.14f * GameObject.WildBalancer;
             if (this.currentAction == 53)
             {
                 this.attackDamage *= GameObject.WildPunchMod;
@@ -584,7 +584,7 @@ namespace Aces_Wild_Proto
             }
             // Score is scoreHelper^1.03 × (1 + zone×0.1) × multiplier, truncated to an int.
             // scoreHelper 100 in zone 0 with ×2 gives about 229.
-            int scoreAmount = (int)(Math.Pow((double)num2, 1.03) * (double)(1f + (float)Game1.currentZone * 0.1f) * (double)num);
+            int scoreAmount = (int)(Math.Pow(num2, 1.03) * (1f + (float)Game1.currentZone * 0.1f) * num);
             Game1.ScoreUp(scoreAmount, _player);
         }
         public void BuildScoreBase()

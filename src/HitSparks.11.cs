@@ -65,11 +65,11 @@ namespace Aces_Wild_Proto
                 // The spawn offset and the start velocity share one direction; velocity is the
                 // same vector scaled by 0.05, e.g. a 90 px radius gives a 4.5 px/frame start
                 // speed.
-                position.X += radiusxMax * (float)Math.Sin((double)(Zvelocity));
-                position.Y += radiusyMax * (float)Math.Cos((double)(Zvelocity));
+                position.X += radiusxMax * (float)Math.Sin(Zvelocity);
+                position.Y += radiusyMax * (float)Math.Cos(Zvelocity);
 
-                velocity.X = radiusxMax * (float)Math.Sin((double)(Zvelocity));
-                velocity.Y = radiusyMax * (float)Math.Cos((double)(Zvelocity));
+                velocity.X = radiusxMax * (float)Math.Sin(Zvelocity);
+                velocity.Y = radiusyMax * (float)Math.Cos(Zvelocity);
 
                 velocity *= 0.05f;
 
@@ -139,12 +139,12 @@ namespace Aces_Wild_Proto
                 // non-finite weight.
                 Zvelocity = MathHelper.Lerp(angleMin, angleMax, (float)counter / Game1.GetActorCountMax(ownerIndex));
 
-                velocity.X = radiusxMax * (float)Math.Sin((double)(Zvelocity));
-                velocity.Y = radiusyMax * (float)Math.Cos((double)(Zvelocity));
+                velocity.X = radiusxMax * (float)Math.Sin(Zvelocity);
+                velocity.Y = radiusyMax * (float)Math.Cos(Zvelocity);
 
                 // 1 when the angle is zero and 0 when its magnitude is pi; at 2.8 radians it is
                 // about 0.11.
-                float diffAngleUpper = (float)(Math.Abs((double)(Zvelocity)) - (double)MathHelper.Pi) / -(float)(MathHelper.Pi);
+                float diffAngleUpper = (float)(Math.Abs((double)Zvelocity) - MathHelper.Pi) / -(float)(MathHelper.Pi);
                 scale.X = 4f;
                 scale.Y = 1f;
                 scale.Y += Math.Abs(velocity.X * 0.25f);
@@ -154,7 +154,7 @@ namespace Aces_Wild_Proto
 
                 // Tilts the fan against the owner's horizontal velocity; the fixed -9 keeps the
                 // tilt small, e.g. a velocity of 9 tilts by about 45 degrees.
-                Matrix _local = Matrix.CreateRotationZ((float)Math.Atan2((double)(-Game1.GetActorVelocity(ownerIndex).X), -9.0));
+                Matrix _local = Matrix.CreateRotationZ((float)Math.Atan2(-Game1.GetActorVelocity(ownerIndex).X, -9.0));
 
                 velocity = Vector2.Transform(velocity, _local);
                 velocity *= 3;
@@ -232,11 +232,11 @@ namespace Aces_Wild_Proto
                 Zvelocity += Rand.GetRandomFloat(-0.05f, 0.05f); //Starting angle will not match the adjust angle on the coordinates
 
                 //X magnitude sin(theta)
-                velocity.X = radiusxMax * (float)Math.Sin((double)(Zvelocity));
+                velocity.X = radiusxMax * (float)Math.Sin(Zvelocity);
                 //Y magnitude cos(theta)
-                velocity.Y = radiusyMax * (float)Math.Cos((double)(Zvelocity));
+                velocity.Y = radiusyMax * (float)Math.Cos(Zvelocity);
 
-                float diffAngleUpper = (float)(Math.Abs((double)(Zvelocity)) - (double)MathHelper.Pi) / -(float)(MathHelper.Pi); //How close the angle is to zero, 1 at zero and 0 at pi
+                float diffAngleUpper = (float)(Math.Abs((double)Zvelocity) - MathHelper.Pi) / -(float)(MathHelper.Pi); //How close the angle is to zero, 1 at zero and 0 at pi
                 // Scale goes from 0.8 at the centre angle to 0.3 at the edges, before the fixed
                 // 0.7 and the axis stretch.
                 scale *= 0.8f * diffAngleUpper + 0.3f * (1f - diffAngleUpper);
@@ -246,13 +246,13 @@ namespace Aces_Wild_Proto
 
                 velocity *= 0.8f;
 
-                Matrix _local = Matrix.CreateRotationZ((float)Math.Atan2((double)(-Game1.GetActorVelocity(ownerIndex).X), -14.0));
+                Matrix _local = Matrix.CreateRotationZ((float)Math.Atan2(-Game1.GetActorVelocity(ownerIndex).X, -14.0));
 
                 velocity = Vector2.Transform(velocity, _local);
 
                 // Uses the same tilt angle as the velocity transform so the sprite lines up with
                 // its motion.
-                rotation = (float)Math.Atan2((double)(-Game1.GetActorVelocity(ownerIndex).X), -14.0);
+                rotation = (float)Math.Atan2(-Game1.GetActorVelocity(ownerIndex).X, -14.0);
             }
 
             opacity -= 7;

@@ -40,7 +40,7 @@ namespace Aces_Wild_Proto
                 tempDist = Game1.GetActorPosition(ownerIndex) - tempVector - position;
                 // Acos of Y over length gives the angle from the +Y axis, in 0..pi. It cannot tell
                 // left from right, and a zero distance would give NaN.
-                rotation = (float)Math.Acos((double)tempDist.Y / Math.Sqrt((double)(tempDist.X * tempDist.X +
+                rotation = (float)Math.Acos(tempDist.Y / Math.Sqrt((tempDist.X * tempDist.X +
                     tempDist.Y * tempDist.Y)));
             }
             // A left-facing actor mirrors tempVector before the slide and scale below.
@@ -387,7 +387,7 @@ namespace Aces_Wild_Proto
                 Reset();
             // Faces the sprite along its velocity: acos(-vy / |v|) is the angle from straight up,
             // in 0..pi.
-            rotation = (float)(Math.Acos((float)(-1f * velocity.Y) / Math.Sqrt((double)
+            rotation = (float)(Math.Acos((-1f * velocity.Y) / Math.Sqrt(
                 (velocity.X * velocity.X + velocity.Y * velocity.Y))));
             // Acos only gives 0..pi, so leftward motion takes the negative angle. Zero velocity
             // would give NaN.
