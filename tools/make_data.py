@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Writes the game's data into src/Content/Data in the layouts its readers expect:
-prefabs.awx (map/Map.cs ReadPreFabs), animationData.zmx (Game1.4.cs ReadAnimations, the layout
-WriteAnimations writes) and the Story and Arena stage sets: manifest.txt (Game1.4.cs ReadManifest)
+prefabs.awx (map/Map.cs ReadPreFabs), animationData.zmx (Game1.FileIO.cs ReadAnimations, the layout
+WriteAnimations writes) and the Story and Arena stage sets: manifest.txt (Game1.FileIO.cs ReadManifest)
 and the *.zmx maps (map/Map.cs Read). Little-endian; strings are 7-bit-length-prefixed UTF-8.
 Run: python3 tools/make_data.py"""
 import os
@@ -168,7 +168,7 @@ def arena():
         fight[3] = area(0, -200, 100, 200, 0, ['pit'])
         save('Arena/%s.zmx' % name, stage_map(fight, 2000, platforms, (600, -100), 0, 1))
     # The zone is named like the folder: ReadManifest makes only <folder>_Scores<d>.awx before the
-    # arena reads <zone>_Scores<d>.awx, and an empty one read first stays locked (Game1.4.cs).
+    # arena reads <zone>_Scores<d>.awx, and an empty one read first stays locked (Game1.FileIO.cs).
     save('Arena/manifest.txt', b'#Arena\narena1\narena2\narena3\n*\n')
 
 
