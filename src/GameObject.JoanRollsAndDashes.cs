@@ -450,8 +450,8 @@ namespace Aces_Wild_Proto
             velocity.X = velocity.X + leftStickX* 1.1f;
             velocity.Y = velocity.Y - leftStickY * 1.1f;
             velocity.Y = velocity.Y * 0.95f;
-            // The values assigned to attackPower here are overwritten three lines later, unless
-            // velocity is zero, as is hitPause's role for this frame.
+            // The values assigned to attackPower here stand only for a zero velocity; otherwise
+            // they are overwritten three lines later, as is hitPause's role for this frame.
             attackPower.X = 1 + Math.Abs(velocity.X);
             attackPower.Y = -5;
             hitPause = 2;

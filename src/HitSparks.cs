@@ -119,8 +119,7 @@ namespace Aces_Wild_Proto
                 {
                     velocity.Normalize();
                     // Angle from straight up to the velocity: acos(-vy/|v|) lies in 0..π, so a
-                    // velocity pointing up gives 0 and one pointing down gives π. If velocity is
-                    // zero, this step is skipped.
+                    // velocity pointing up gives 0 and one pointing down gives π.
                     rotation = (float)Math.Acos(-1f * velocity.Y / Math.Sqrt(velocity.X * velocity.X + velocity.Y * velocity.Y));
                 }
 
