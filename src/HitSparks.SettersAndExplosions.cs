@@ -1104,8 +1104,8 @@ namespace Aces_Wild_Proto
                 subTexture = 0;
                 texture = 0;
                 subTexture = 9;
-                origin = new Vector2(Game1.GetGraphicsSheet(texture, subTexture).SourceRectangle(sheetIndex).Width / 2, Game1.GetGraphicsSheet(texture, subTexture).SourceRectangle(sheetIndex).Height / 2);
                 sheetIndex = 78;
+                origin = new Vector2(Game1.GetGraphicsSheet(texture, subTexture).SourceRectangle(sheetIndex).Width / 2, Game1.GetGraphicsSheet(texture, subTexture).SourceRectangle(sheetIndex).Height / 2);
                 velocity *= 0;
                 sourceRect = Game1.GetGraphicsSheet(texture, subTexture).SourceRectangle(sheetIndex);
                 opacity = 255;
