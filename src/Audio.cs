@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework;
 
@@ -15,6 +16,8 @@ namespace Aces_Wild_Proto
         private static AudioListener listener;
         private static AudioEmitter emitter;
         public static Cue cue;
+        // The cue PlayCue last started under each name, so Stop reaches the one playing.
+        private static Dictionary<string, Cue> playing = new Dictionary<string, Cue>();
         
 
         public static int sfxMax = 100;
@@ -178,8 +181,8 @@ namespace Aces_Wild_Proto
         }
 
         /// <summary>
-        /// Stops only the cue last fetched by Stop. Cues started through PlayCue are not held, so
-        /// they are not affected.
+        /// Stops only the cue last stopped by Stop. Other cues started through PlayCue are not
+        /// affected.
         /// </summary>
         public static void Clear()
         {
@@ -190,13 +193,16 @@ namespace Aces_Wild_Proto
         }
         public static void Stop(string _cue)
         {
-            cue = sound.GetCue(_cue);
-            cue.Stop(AudioStopOptions.Immediate);
+            if (playing.TryGetValue(_cue, out cue))
+            {
+                cue.Stop(AudioStopOptions.Immediate);
+            }
         }
 
         public static void PlayCue(string _cue)
         {
-            sound.PlayCue(_cue);
+            playing[_cue] = sound.GetCue(_cue);
+            playing[_cue].Play();
         }
 
         public static void Play3DCue(string _cue, int _emitter, int _listener = 0)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Aces_Wild_Proto;
 using Microsoft.Xna.Framework;
@@ -71,5 +72,11 @@ public class ContentTests
         Music.Play("levelclear");
         Assert.False(music.IsPlaying);
         Music.Clear();
+        // Stop by name, as ResetGame stops the title splash, reaches the cue that PlayCue started.
+        Audio.PlayCue("titlesplash");
+        var active = (List<Cue>)typeof(AudioEngine).GetField("ActiveCues", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Audio.GetEngine());
+        Cue splash = active.Last(c => c.Name == "titlesplash");
+        Audio.Stop("titlesplash");
+        Assert.True(splash.IsStopped);
     }
 }
