@@ -798,7 +798,7 @@ namespace Aces_Wild_Proto
                     // the stages counted since the previous header. The last zone is sized after
                     // the loop. For example, "#A, s1, s2, #B, s3" gives zone A two stages and zone
                     // B one.
-                    if (i > 0)
+                    if (intZone > 0)
                     {
                         Zones[intZone - 1].subZones = new SubZone[intStage];
                     }
@@ -851,7 +851,7 @@ namespace Aces_Wild_Proto
                 }
                 else
                 {
-                    if (i > 0)
+                    if (intZone > 0)
                     {
                         Zones[intZone - 1].subZones[intStage].fileName = strLength[i];
                     }

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Aces_Wild_Proto;
 using Aces_Wild_Proto.map;
@@ -41,5 +42,19 @@ public class DataTests : GameTest
         Assert.Equal((false, new Rectangle(-24, -64, 48, 128)), (idle[0].attack, idle[0].hitBox));
         Assert.Equal(-1, idle[1].index);
         Assert.True(rapid[1].attack && !rapid[1].hitBox.IsEmpty);
+
+        // A "*" line may stand first, before the first zone header.
+        Directory.CreateDirectory("Content/Data/StarFirst");
+        try
+        {
+            File.WriteAllLines("Content/Data/StarFirst/manifest.txt", new[] { "*", "#Arena", "arena1" });
+            Game1.SetMapFolder("StarFirst");
+            Game1.ReadManifest("StarFirst");
+            Zone[] arena = (Zone[])GameFixture.Field(null, "Zones");
+            Assert.Equal(("Arena", "arena1"), (arena[0].name, arena[0].subZones[0].fileName));
+            Assert.True(Game1.arena);
+        }
+        finally
+        { Directory.Delete("Content/Data/StarFirst", true); }
     }
 }
