@@ -488,7 +488,8 @@ namespace Aces_Wild_Proto
         /// Writes frame counts to a text file, then the binary animation file that ReadAnimations
         /// reads. Per frame: the frame index, then parts up to and including the first part whose
         /// index is -1, then every hitbox. After each animation an Int32 -1 is written. The reader
-        /// takes it as a frame index, which ends that animation and sets maxFrames.
+        /// takes it as a frame index, which ends that animation and sets maxFrames; after an
+        /// animation that uses every frame slot it reads the marker past the last slot.
         /// </summary>
         static public void WriteAnimations()
         {
@@ -1327,8 +1328,9 @@ FileMode.Create, FileAccess.Write));
 
         /// <summary>
         /// Reads the file written by WriteAnimations, field for field. A -1 frame index marks the
-        /// end of an animation, and its position becomes maxFrames. Any error ends the read
-        /// silently, and animations already read keep their new data.
+        /// end of an animation, and its position becomes maxFrames (the slot count where every
+        /// slot is used). Any error ends the read silently, and animations already read keep
+        /// their new data.
         /// </summary>
         static public void ReadAnimations()
         {
@@ -1343,7 +1345,7 @@ FileMode.Create, FileAccess.Write));
 
                 for (int i = 0; i < GameObject.animations.Length; i++)
                 {
-
+                    GameObject.animations[i].maxFrames = GameObject.animations[i].frames.Length;
                     for (int j = 0; j < GameObject.animations[i].frames.Length; j++)
                     {
                         GameObject.animations[i].frames[j].index = binaryReader2.ReadInt32();
@@ -1389,6 +1391,12 @@ FileMode.Create, FileAccess.Write));
                             GameObject.animations[i].maxFrames = j;
                             break;
                         }
+                    }
+                    // An animation that uses every frame slot meets no -1 in the loop above: its
+                    // end marker follows the last slot.
+                    if (GameObject.animations[i].maxFrames == GameObject.animations[i].frames.Length)
+                    {
+                        binaryReader2.ReadInt32();
                     }
                 }
 

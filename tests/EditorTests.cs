@@ -28,6 +28,10 @@ public class EditorTests
             Game1.AddPart(2);
             Game1.AddHitbox(true);
             GameObject.animations[3].frames[0].parts[1].location = new Vector2(144, -216);
+            // Animation 2 given every frame slot: its end marker follows the last slot.
+            Game1.animationIndex = 2;
+            for (int i = 0; i < 128; i++)
+            { Game1.AddFrame(); }
             Game1.WriteAnimations();
             GameObject.InitializeAnimations();
             Game1.ReadAnimations();
@@ -38,6 +42,7 @@ public class EditorTests
             Assert.Equal(new Rectangle(-96, -136, 160, 200), read.hitBoxes[1].hitBox);
             Assert.True(read.hitBoxes[1].attack);
             Assert.Equal("3: 40", File.ReadAllLines("Content/Data/anilength.txt")[3]);
+            Assert.Equal(128, GameObject.animations[2].maxFrames);
         }
         finally
         {

@@ -30,13 +30,14 @@ namespace SpriteSheetWriter
             WriteSheet(Path.Combine(args[0], "Sprites", "Menu", "menusheet.xnb"), 32, -1);
 
             // The layout ReadAnimations reads: 512 animations of up to 128 frames, a frame index of -1
-            // ending one; up to 6 parts, an index of -1 ending them; then 2 hitboxes of 21 bytes.
+            // ending one (after the 128th frame too); up to 6 parts, an index of -1 ending them; then
+            // 2 hitboxes of 21 bytes.
             HashSet<string> parts = new HashSet<string>();
             using (BinaryReader r = new BinaryReader(File.OpenRead(Path.Combine("Content", "Data", "animationData.zmx"))))
             {
                 for (int i = 0; i < 512; i++)
                 {
-                    for (int j = 0; j < 128 && r.ReadInt32() != -1; j++)
+                    for (int j = 0; j <= 128 && r.ReadInt32() != -1; j++)
                     {
                         for (int k = 0; k < 6 && r.ReadInt32() != -1; k++)
                         {
