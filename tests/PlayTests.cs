@@ -131,9 +131,10 @@ public class PlayTests : GameTest
             Assert.Equal(3, Game1.tutorial);
             Assert.Equal("Press the Dash Button and any direction", Text[0]);
             GameFixture.keys.Add(Keys.D);
-            f.Press(Keys.OemSemicolon, 2);
+            f.Press(Keys.OemSemicolon);
             GameFixture.keys.Remove(Keys.D);
-            Assert.Equal(5, Game1.tutorial);
+            // The ninja's dash waits for the end of its jump, so this step may take a frame more.
+            f.Until(() => Game1.tutorial == 5, 5, Keys.D);
             Assert.Equal("Mash Rapid Button and Hold Any Direction", Text[0]);
         }
     }
